@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 
+namespace MDMS;
+
 public class CurrencyTextBox : TextBox
 {
     /// <summary>

@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace MDMS;
+
 /// <summary>
 /// Panel that collapses to the height of its docked toggle button and restores the height
 /// remembered in expandedHeight.

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
+namespace MDMS;
+
 /// <summary>
 /// TextBox that shows gray placeholder text whenever it loses focus while empty or blank.
 /// </summary>

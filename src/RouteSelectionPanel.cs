@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
+namespace MDMS;
+
 /// <summary>
 /// Panel listing one checkbox per route plus a "Select All" box at the top, stacked 25 pixels
 /// apart.

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
+namespace MDMS;
+
 /// <summary>
 /// Read-only, single full-row-select grid for usage rows; expects bound columns UTILITY, METER_NO,
 /// BILL_USAGE, PRIOR_READ, PRIOR_DATE, CUR_READ, CUR_DATE and TRAN_DATE.

@@ -176,11 +176,10 @@ namespace MDMS
                         case "CARE_OF":
                             careOf = entry.Value?.ToString() ?? "";
                             break;
-                        case "ADD_DATE":
+                        case "CUSADD_DTE":
                             addDate = entry.Value?.ToString() ?? "";
                             break;
-                        // The key is NOTES here while the row constructor reads CUSTNOTE.
-                        case "NOTES":
+                        case "CUSTNOTE":
                             notes = entry.Value?.ToString() ?? "";
                             break;
                     }

@@ -9,7 +9,7 @@ namespace MDMS
 {
     public static class DatabaseHelper
     {
-        private const string connectionString = "Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;";
+        internal const string connectionString = "Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;";
         private const string masterString = "Server=(localdb)\\MSSQLLocalDB;Database=master;Trusted_Connection=True;";
         private const string databaseName = "v2_MDMSDB";
 

@@ -34,9 +34,10 @@ namespace MDMS
             try
             {
                 // The request processor is created late-bound from this COM class id.
-                // IsQuickBooksReady uses the same id, so change both together.
+                // IsQuickBooksReady uses the same id, so change both together. Without COM (Mono)
+                // the class id gives no processor, so the stand-in class is used there.
                 Type t = Type.GetTypeFromCLSID(new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"));
-                rp = (RequestProcessor2)Activator.CreateInstance(t);
+                rp = (RequestProcessor2)Activator.CreateInstance(Type.GetType("Mono.Runtime") == null ? t : typeof(RequestProcessor2Class));
 
                 rp.OpenConnection("", "CustomerAdd Cleaner");
                 ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
@@ -401,7 +402,7 @@ namespace MDMS
             try
             {
                 Type t = Type.GetTypeFromCLSID(new Guid("45F5708E-3B43-4FA8-BE7E-A5F1849214CB"));
-                rp = (RequestProcessor2)Activator.CreateInstance(t);
+                rp = (RequestProcessor2)Activator.CreateInstance(Type.GetType("Mono.Runtime") == null ? t : typeof(RequestProcessor2Class));
                 rp.OpenConnection("", "MyApp");
                 string ticket = rp.BeginSession("", QBFileMode.qbFileOpenDoNotCare);
                 rp.EndSession(ticket);

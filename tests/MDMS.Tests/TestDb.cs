@@ -1,0 +1,124 @@
+using Mono.Data.Sqlite;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MDMS;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MDMS.Tests
+{
+    /// <summary>
+    /// A fresh database made from the schema in a temporary folder, filled with the sample data,
+    /// plus reflection helpers to reach the forms' controls and handlers.
+    /// </summary>
+    public static class TestDb
+    {
+        public static string Folder { get; private set; }
+
+        public static void Fresh(bool sample = true)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "mdms-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Folder);
+            Environment.SetEnvironmentVariable("MDMS_DB_DIR", Folder);
+            Environment.SetEnvironmentVariable("MDMS_QB_COMPANY_FILE", Path.Combine(Folder, "company.xml"));
+            foreach (string field in new[] { "accountsTable", "rateTable" })
+                typeof(DatabaseHelper).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(Transaction).GetField("rateUtilities", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            BillCycle.BillsTable = null;
+            BillCycle.UsageTable = null;
+            BillCycle.InvoiceTable = null;
+            BillCycle.TransDict = null;
+            BillCycle.MissingInvoices = null;
+            Setting("BillCycle", 37);
+            Setting("EstimateYearLimit", 4);
+            Setting("EstimateAdjFactor", 0);
+            foreach (string name in new[] { "ColumnOrder", "ColumnWidths", "HiddenColumns" })
+                Setting(name, "");
+
+            DatabaseHelper.QueryRowCount("SELECT COUNT(*) FROM ratesImport");   // creates the database from the schema
+            if (sample)
+                Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample_data.sql")));
+        }
+
+        public static void Exec(string sql)
+        {
+            using (var conn = new SqliteConnection($"Data Source={Path.Combine(Folder, "v2_MDMSDB.db")};Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SqliteCommand(sql, conn))
+                    cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static object Scalar(string sql)
+        {
+            using (var conn = new SqliteConnection($"Data Source={Path.Combine(Folder, "v2_MDMSDB.db")};Version=3;"))
+            {
+                conn.Open();
+                using (var cmd = new SqliteCommand(sql, conn))
+                    return cmd.ExecuteScalar();
+            }
+        }
+
+        public static object Setting(string name, object value = null)
+        {
+            object settings = Type.GetType("MDMS.Properties.Settings, MDMS").GetProperty("Default").GetValue(null);
+            PropertyInfo property = settings.GetType().GetProperty(name);
+            if (value != null) property.SetValue(settings, value);
+            return property.GetValue(settings);
+        }
+
+        public static T Get<T>(object target, string name) =>
+            (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            MethodInfo method = type.GetMethods(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            try
+            {
+                return method.Invoke(target is Type ? null : target, args);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw e.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Runs an action that ends in message boxes, answering each with the given result, and
+        /// returns their texts.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var texts = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        texts.Add(box.Text + ": " + string.Join(" ", box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
+                        box.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        public static Form Shown(Form form)
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+    }
+}
