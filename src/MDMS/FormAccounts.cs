@@ -41,6 +41,9 @@ namespace MDMS
 
         private void Accounts_Load(object sender, EventArgs e)
         {
+            // The binding context is made before the grid fills: Mono rebinds every child grid,
+            // and moves its current cell, when the context is first made by a later data source.
+            _ = BindingContext;
             LoadTable(DatabaseHelper.GetAccountsTable());
             RestoreColumnPrefs();
             RefreshFilterBoxes();

@@ -53,7 +53,7 @@ namespace MDMS.Tests
 
             DataTable route2 = DatabaseHelper.QueryRoutesTable(new List<string> { "2" });
             Assert.Equal(new[] { "M1003", "M1004" }, route2.AsEnumerable().Select(r => r["METER_NO"].ToString()));
-            Assert.Equal(50000, Convert.ToInt32(route2.Rows[0]["CUR_READ"]));
+            Assert.Equal(400000, Convert.ToInt32(route2.Rows[0]["CUR_READ"]));
         }
 
         [Fact]

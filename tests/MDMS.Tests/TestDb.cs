@@ -76,6 +76,9 @@ namespace MDMS.Tests
         public static T Get<T>(object target, string name) =>
             (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(target);
 
+        public static void Set(object target, string name, object value) =>
+            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+
         public static object Call(object target, string name, params object[] args)
         {
             Type type = target as Type ?? target.GetType();
@@ -92,25 +95,38 @@ namespace MDMS.Tests
         }
 
         /// <summary>
-        /// Runs an action that ends in message boxes, answering each with the given result, and
-        /// returns their texts.
+        /// Runs an action that opens modal windows (message boxes, dialogs): each one is handed to
+        /// handle, which must close it, while the action waits on it.
         /// </summary>
-        public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        public static void HandleDialogs(Action action, Action<Form> handle)
         {
-            var texts = new List<string>();
+            var handled = new HashSet<Form>();
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                     {
-                        texts.Add(box.Text + ": " + string.Join(" ", box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box)));
-                        box.DialogResult = answer;
+                        handled.Add(form);
+                        handle(form);
                     }
                 };
                 timer.Start();
                 action();
             }
+        }
+
+        /// <summary>
+        /// Runs an action, answering each message box it shows; returns their texts.
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
+        {
+            var texts = new List<string>();
+            HandleDialogs(action, box =>
+            {
+                texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
+                box.DialogResult = answer;
+            });
             return texts;
         }
 

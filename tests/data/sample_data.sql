@@ -51,7 +51,7 @@ INSERT INTO ratesImport (RATE_CODE, UTILITY) VALUES
  ('W1', '01'), ('S1', '02'), ('IMP', '04'), ('SIP', '05'), ('FRW', '01'), ('FRS', '02');
 
 -- Monthly usage for the 36 months before this one: each meter uses its own amount every month,
--- and its last reading (last month) is 50000.
+-- and its last reading (last month) is 400000.
 WITH RECURSIVE months(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM months WHERE n < 36),
 meters(ACCT_NO, SERV_ID, METER_NO, BASE) AS (VALUES
  ('1001', 'S1001', 'M1001', 3000), ('1002', 'S1002', 'M1002', 4500), ('1003', 'S1003', 'M1003', 9000),
@@ -59,7 +59,7 @@ meters(ACCT_NO, SERV_ID, METER_NO, BASE) AS (VALUES
  ('1007', 'S1007', 'M1007', 2000))
 INSERT INTO usageImport (UTILITY, SERV_ID, ACCT_NO, RATE_CODE, ACT_USAGE, BILL_USAGE, METER_NO, MAST_MET, PRIOR_READ, CUR_READ, BILL_CYCLE, TRAN_DATE, PRIOR_DATE, CUR_DATE)
 SELECT U.UTILITY, M.SERV_ID, M.ACCT_NO, U.RATE_CODE, M.BASE, M.BASE, M.METER_NO, '',
-       50000 - n * M.BASE, 50000 - (n - 1) * M.BASE, 37 - n,
+       400000 - n * M.BASE, 400000 - (n - 1) * M.BASE, 37 - n,
        date('now', 'start of month', '-' || (n - 1) || ' months', '-25 days') || ' 00:00:00',
        date('now', 'start of month', '-' || n || ' months', '-26 days') || ' 00:00:00',
        date('now', 'start of month', '-' || (n - 1) || ' months', '-26 days') || ' 00:00:00'
