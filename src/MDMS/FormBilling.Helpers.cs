@@ -19,6 +19,7 @@ namespace MDMS
             editData.Columns.Add("DIFF");
             editData.Columns.Add("FLAG");
             editData.Columns.Add("PREDICTED");
+            AddBoundColumns(dgvVerify, "DIFF", "FLAG", "PREDICTED");
 
             // The field count is reset here, and MarkRow then rebuilds it from scratch for every
             // row.
@@ -37,6 +38,16 @@ namespace MDMS
                 MarkRow(row);
             }
             UpdateErrorCount();
+        }
+
+        /// <summary>
+        /// Adds the grid columns of columns just added to the grid's bound table, where the grid
+        /// did not make them itself (Mono's DataGridView ignores a bound table's new columns).
+        /// </summary>
+        private static void AddBoundColumns(DataGridView grid, params string[] names)
+        {
+            foreach (string name in names.Where(n => !grid.Columns.Contains(n)))
+                grid.Columns.Add(new DataGridViewTextBoxColumn { Name = name, HeaderText = name, DataPropertyName = name });
         }
 
         /// <summary>

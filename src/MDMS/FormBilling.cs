@@ -472,7 +472,7 @@ namespace MDMS
             dgvVerify.Columns["METER_NO"].HeaderText= "Meter #";
             dgvVerify.Columns["READING"].HeaderText = "New Reading";
             dgvVerify.Columns["CUR_DATE"].HeaderText= "Old Date";
-            dgvVerify.Columns["Utility"].HeaderText = "Utility";
+            dgvVerify.Columns["UTILITY"].HeaderText = "Utility";
             dgvVerify.Columns["ROUTE_NO"].HeaderText = "Route";
             dgvVerify.Columns["ReverseFullName"].HeaderText = "Name";
             dgvVerify.Columns["DIFF"].DisplayIndex = 4;
@@ -547,6 +547,7 @@ namespace MDMS
             // columns before their headers are set below.
             uploadedData.Columns.Add("SERV_ID");
             uploadedData.Columns.Add("ROUTE_NO");
+            AddBoundColumns(dgvUpload, "SERV_ID", "ROUTE_NO");
             dgvUpload.Columns["SERV_ID"].HeaderText = "Service ID";
             dgvUpload.Columns["ROUTE_NO"].HeaderText = "Route #";
             dgvUpload.Columns["SERV_ID"].DisplayIndex = 0;

@@ -90,7 +90,8 @@ namespace MDMS.Tests
             }
             catch (TargetInvocationException e)
             {
-                throw e.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+                throw;
             }
         }
 
@@ -100,12 +101,13 @@ namespace MDMS.Tests
         /// </summary>
         public static void HandleDialogs(Action action, Action<Form> handle)
         {
+            var open = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var handled = new HashSet<Form>();
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !open.Contains(f) && !handled.Contains(f)).ToList())
                     {
                         handled.Add(form);
                         handle(form);
@@ -114,6 +116,8 @@ namespace MDMS.Tests
                 timer.Start();
                 action();
             }
+            // Closed dialogs are disposed here: left to the finalizer, an owned form fails in Mono
+            foreach (Form form in handled) form.Dispose();
         }
 
         /// <summary>
