@@ -126,12 +126,27 @@ namespace MDMS.Tests
         public static List<string> AnswerMessageBoxes(Action action, DialogResult answer = DialogResult.OK)
         {
             var texts = new List<string>();
-            HandleDialogs(action, box =>
-            {
-                texts.Add(box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box));
-                box.DialogResult = answer;
-            });
+            HandleDialogs(action, box => texts.Add(Answer(box, answer)));
             return texts;
+        }
+
+        /// <summary>
+        /// Answers a message box; returns its caption and text.
+        /// </summary>
+        public static string Answer(Form box, DialogResult answer = DialogResult.OK)
+        {
+            string text = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(box);
+            box.DialogResult = answer;
+            return text;
+        }
+
+        /// <summary>
+        /// Answers an open or save file dialog with the given path.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            dialog.Controls.OfType<ComboBox>().First(c => !c.Text.Contains("(*.")).Text = path;
+            dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
         }
 
         public static Form Shown(Form form)
