@@ -76,6 +76,11 @@ namespace MDMS.Tests
             TestDb.Call(form, "btnDisposeErrors_Click", null, EventArgs.Empty);
             Assert.Equal(new[] { "M1001", "M9999" }, data.AsEnumerable().Select(r => r["METER_ID"].ToString()));
             Assert.True(TestDb.Get<Button>(form, "btnVerifyEdit").Enabled);
+
+            TestDb.Call(form, "btnClear_Click", null, EventArgs.Empty);
+            Assert.Null(TestDb.Get<DataTable>(form, "uploadedData"));
+            Assert.Empty(upload.Columns);
+            Assert.True(TestDb.Get<Button>(form, "btnUpload").Enabled);
         }
 
         [Fact]

@@ -128,21 +128,28 @@ namespace MDMS.Tests
 
             AddCustomer("1001");
             AddCustomer("1002");
-            var progress = new List<string>();
-            using (var timer = new Timer { Interval = 1 })
-            {
-                // The progress window repaints and takes clicks while the send loop runs
-                timer.Tick += (s, e) => progress.AddRange(Application.OpenForms.OfType<FormProgressUpdate>().Select(f => f.Text));
-                timer.Start();
-                messages = TestDb.AnswerMessageBoxes(() => TestDb.Call(preview, "btnPost_Click", null, EventArgs.Empty));
-            }
+            messages = TestDb.AnswerMessageBoxes(() => TestDb.Call(preview, "btnPost_Click", null, EventArgs.Empty));
 
             Assert.Equal(new[] { "Success: Successfully sent all 2 invoices!" }, messages);
-            Assert.Contains("QuickBooks Invoice Progress", progress);
             Assert.Equal(0, DatabaseHelper.QueryRowCount("SELECT COUNT(*) FROM pendingUsage"));
             Assert.Equal(2, DatabaseHelper.QueryRowCount("SELECT COUNT(*) FROM usageImport WHERE BILL_CYCLE = 37 AND CUR_DATE = '2026-12-01 00:00:00'"));
             Assert.Equal(new[] { "42.70", "52.50" }, Company().SelectNodes("/Company/Invoices/InvoiceRet/Subtotal").Cast<XmlNode>().Select(n => n.InnerText));
             Assert.Null(BillCycle.InvoiceTable);
+        }
+
+        [Fact]
+        public void TheProgressWindowCountsAndCancels()
+        {
+            var cancel = new System.Threading.CancellationTokenSource();
+            var progress = (FormProgressUpdate)TestDb.Shown(new FormProgressUpdate("QuickBooks Invoice Progress", cancel));
+            progress.ItemCount = 3;
+            progress.CurrentIndex = 1;
+            progress.Status = "Sending invoice for SMITH JOHN A - 1001";
+
+            Assert.Equal("1 of 3", TestDb.Get<Label>(progress, "lblCount").Text);
+            Assert.Equal("Sending invoice for SMITH JOHN A - 1001", TestDb.Get<Label>(progress, "lblStatus").Text);
+            TestDb.Get<Button>(progress, "btnCancel").PerformClick();
+            Assert.True(cancel.IsCancellationRequested);
         }
     }
 }
