@@ -12,7 +12,7 @@ namespace PdfiumViewer
 {
     public class PdfDocument : IDisposable
     {
-        public string FilePath { get; }
+        internal string FilePath { get; }
 
         private PdfDocument(string path) => FilePath = path;
 

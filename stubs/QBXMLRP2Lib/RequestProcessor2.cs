@@ -30,7 +30,7 @@ namespace QBXMLRP2Lib
     {
         private string ticket;
 
-        public static string CompanyFilePath =>
+        private static string CompanyFilePath =>
             Environment.GetEnvironmentVariable("MDMS_QB_COMPANY_FILE") is string path && path != ""
                 ? path
                 : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MDMS", "QuickBooksCompany.xml");

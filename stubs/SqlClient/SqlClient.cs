@@ -36,7 +36,7 @@ namespace System.Data.SqlClient
 
         internal bool IsMaster => Database.Equals("master", StringComparison.OrdinalIgnoreCase);
 
-        public static string DataFolder =>
+        internal static string DataFolder =>
             Environment.GetEnvironmentVariable("MDMS_DB_DIR") is string dir && dir != ""
                 ? dir
                 : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "MDMS");
@@ -98,8 +98,8 @@ namespace System.Data.SqlClient
 
     public sealed class SqlParameter
     {
-        public string ParameterName { get; set; }
-        public object Value { get; set; }
+        internal string ParameterName;
+        internal object Value;
     }
 
     public sealed class SqlParameterCollection : List<SqlParameter>
@@ -114,8 +114,8 @@ namespace System.Data.SqlClient
 
     public sealed class SqlCommand : IDisposable
     {
-        public string CommandText { get; set; }
-        public SqlConnection Connection { get; set; }
+        internal readonly string CommandText;
+        internal readonly SqlConnection Connection;
         public SqlParameterCollection Parameters { get; } = new SqlParameterCollection();
 
         public SqlCommand(string cmdText, SqlConnection connection)
@@ -229,9 +229,8 @@ namespace System.Data.SqlClient
         public string GetString(int i) => IsDBNull(i)
             ? throw new InvalidCastException("Data is Null. This method or property cannot be called on Null values.")
             : Convert.ToString(GetValue(i));
-        public Type GetFieldType(int i) => inner.GetFieldType(i);
+        internal Type GetFieldType(int i) => inner.GetFieldType(i);
 
-        public void Close() => inner.Close();
         public void Dispose() => inner.Dispose();
     }
 
@@ -297,8 +296,8 @@ namespace System.Data.SqlClient
 
     public sealed class SqlBulkCopyColumnMapping
     {
-        public string SourceColumn { get; set; }
-        public string DestinationColumn { get; set; }
+        internal string SourceColumn;
+        internal string DestinationColumn;
     }
 
     public sealed class SqlBulkCopyColumnMappingCollection : List<SqlBulkCopyColumnMapping>
