@@ -59,13 +59,13 @@ namespace MDMS
         }
 
         /// <summary>
-        /// Adds a caption and a text box named "txt" + column; boxes without a collection are
-        /// read-only. Returns the next row's y.
+        /// Adds a caption and a text box named "txt" + column, holding its shown value in Tag; boxes
+        /// without a collection are read-only. Returns the next row's y.
         /// </summary>
         private int AddBox(string caption, string column, string value, int y, Dictionary<string, TextBox> boxes)
         {
             Controls.Add(new Label { Text = caption, Location = new Point(12, y + 3), Size = new Size(100, 20) });
-            var box = new TextBox { Name = "txt" + column, Text = value ?? "", Location = new Point(116, y), Size = new Size(265, 20), ReadOnly = boxes == null };
+            var box = new TextBox { Name = "txt" + column, Text = value ?? "", Tag = value ?? "", Location = new Point(116, y), Size = new Size(265, 20), ReadOnly = boxes == null };
             Controls.Add(box);
             if (boxes != null) boxes[column] = box;
             return y + 26;
@@ -76,20 +76,11 @@ namespace MDMS
         /// </summary>
         public bool SaveChanges()
         {
-            Dictionary<string, object> Changed(Dictionary<string, TextBox> boxes, Func<string, string> current) =>
-                boxes.Where(b => b.Value.Text != (current(b.Key) ?? "")).ToDictionary(b => b.Key, b => (object)b.Value.Text);
+            Dictionary<string, object> Changed(Dictionary<string, TextBox> boxes) =>
+                boxes.Where(b => b.Value.Text != (string)b.Value.Tag).ToDictionary(b => b.Key, b => (object)b.Value.Text);
 
-            var accountChanges = Changed(accountBoxes, column => column switch
-            {
-                "LAST" => account.Last, "FIRST" => account.First, "MIDDLE" => account.Middle, "SPOUSE" => account.Spouse,
-                "CARE_OF" => account.CareOf, "ADDRESS1" => account.Address1, "ADDRESS2" => account.Address2,
-                "CITY" => account.City, "STATE" => account.State, "ZIP" => account.Zip, "H_PHONE" => account.HomePhone,
-                "W_PHONE" => account.WorkPhone, "CELL_PHONE" => account.CellPhone, _ => account.Notes,
-            });
-            var serviceChanges = service == null ? new Dictionary<string, object>() : Changed(serviceBoxes, column => column switch
-            {
-                "NUMBER" => service.AddrNumber, "NAME" => service.AddrName, "ROUTE_NO" => service.RouteNo, _ => service.Desc,
-            });
+            var accountChanges = Changed(accountBoxes);
+            var serviceChanges = Changed(serviceBoxes);
 
             bool success = (accountChanges.Count == 0 || account.UpdateAccount(accountChanges))
                 && (serviceChanges.Count == 0 || service.UpdateService(serviceChanges));
