@@ -144,7 +144,7 @@ namespace System.Data.SqlClient
         private T Run<T>(Func<SqliteCommand, T> action)
         {
             if (Connection == null || !Connection.IsOpen)
-                throw new InvalidOperationException("ExecuteReader requires an open and available Connection.");
+                throw new InvalidOperationException("The command requires an open and available Connection.");
             var cmd = new SqliteCommand(Translate(CommandText), Connection.Inner);
             foreach (var p in Parameters)
                 cmd.Parameters.AddWithValue(p.ParameterName, p.Value ?? DBNull.Value);
@@ -164,12 +164,12 @@ namespace System.Data.SqlClient
 
         public object ExecuteScalar() => Connection.IsMaster
             ? throw new SqlException("Only BACKUP and RESTORE are run on master.")
-            : Run(cmd => cmd.ExecuteScalar());
+            : Run(cmd => { using (cmd) return cmd.ExecuteScalar(); });
 
         public int ExecuteNonQuery()
         {
             if (!Connection.IsMaster)
-                return Run(cmd => cmd.ExecuteNonQuery());
+                return Run(cmd => { using (cmd) return cmd.ExecuteNonQuery(); });
             if (!Connection.IsOpen)
                 throw new InvalidOperationException("ExecuteNonQuery requires an open and available Connection.");
 
@@ -337,11 +337,13 @@ namespace System.Data.SqlClient
                 {
                     try
                     {
-                        foreach (DataRow row in table.Rows)
+                        using (var cmd = new SqliteCommand(sql, conn.Inner, transaction))
                         {
-                            if (row.RowState == DataRowState.Deleted) continue;
-                            using (var cmd = new SqliteCommand(sql, conn.Inner, transaction))
+                            foreach (DataRow row in table.Rows)
                             {
+                                if (row.RowState == DataRowState.Deleted) continue;
+                                // New parameters each row: a reused one keeps the type of its first value
+                                cmd.Parameters.Clear();
                                 for (int i = 0; i < mappings.Count; i++)
                                     cmd.Parameters.AddWithValue("@p" + i, row[mappings[i].SourceColumn]);
                                 cmd.ExecuteNonQuery();
