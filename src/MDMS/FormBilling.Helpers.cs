@@ -332,6 +332,7 @@ namespace MDMS
                 Owner = this,
             };
             readingsForm.Center(this);
+            readingsForm.Load += (s, e) => readingsForm.Owner = this;
             readingsForm.ShowDialog();
         }
     }

@@ -81,6 +81,8 @@ namespace MDMS
                 Owner = this,
             };
             editsDialog.Center(this);
+            // Mono's ShowDialog makes the active top-level window the Owner; set it back
+            editsDialog.Load += (s, e) => editsDialog.Owner = this;
             editsDialog.ShowDialog();
         }
 
@@ -220,6 +222,7 @@ namespace MDMS
                 Owner = this,
             };
             calcForm.Center(this);
+            calcForm.Load += (s, e) => calcForm.Owner = this;
             calcForm.ShowDialog();
         }
 

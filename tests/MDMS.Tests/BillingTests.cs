@@ -18,7 +18,7 @@ namespace MDMS.Tests
         public BillingTests()
         {
             TestDb.Fresh();
-            form = (FormBilling)TestDb.Shown(new FormBilling());
+            form = TestDb.HostedBilling();
             upload = TestDb.Get<DataGridView>(form, "dgvUpload");
             verify = TestDb.Get<DataGridView>(form, "dgvVerify");
         }
@@ -87,7 +87,7 @@ namespace MDMS.Tests
         public void ManualEntryAddsKnownMetersOnly()
         {
             var messages = new List<string>();
-            TestDb.HandleDialogs(() => TestDb.Call(form, "btnManualUpload_Click", null, EventArgs.Empty), dialog =>
+            TestDb.InMessageLoop(() => TestDb.HandleDialogs(() => TestDb.Call(form, "btnManualUpload_Click", null, EventArgs.Empty), dialog =>
             {
                 if (dialog is FormManualEntry entry)
                 {
@@ -95,7 +95,7 @@ namespace MDMS.Tests
                     messages.AddRange(TestDb.AnswerMessageBoxes(() => Assert.False(entry.AddEntry("M0000", "1", "12/01/2026"))));
                     entry.Close();
                 }
-            });
+            }));
 
             var data = TestDb.Get<DataTable>(form, "uploadedData");
             Assert.Equal(new object[] { "M1003", "409000", "12/01/2026", "S1003", "2" }, data.Rows.Cast<DataRow>().Single().ItemArray);
@@ -161,7 +161,7 @@ namespace MDMS.Tests
         {
             TestDb.Get<RadioButton>(form, "rbtnEstimate").Checked = true;
             var messages = new List<string>();
-            TestDb.HandleDialogs(() => TestDb.Call(form, "btnEstimateAll_Click", null, EventArgs.Empty), dialog =>
+            TestDb.InMessageLoop(() => TestDb.HandleDialogs(() => TestDb.Call(form, "btnEstimateAll_Click", null, EventArgs.Empty), dialog =>
             {
                 if (!(dialog is FormEstimationSelection selection)) return;
                 ((CheckBox)selection.Controls.Find("cbRoute2", true).Single()).Checked = true;
@@ -170,7 +170,7 @@ namespace MDMS.Tests
                 messages.AddRange(TestDb.AnswerMessageBoxes(() => TestDb.Get<Button>(selection, "btnCalculate").PerformClick()));
                 TestDb.Get<Control>(selection, "txtReadDate").Text = DateTime.Now.ToString("MM/dd/yyyy");
                 TestDb.Get<Button>(selection, "btnCalculate").PerformClick();
-            });
+            }));
 
             Assert.Contains(messages, m => m.Contains("Invalid Read Date"));
             var data = TestDb.Get<DataTable>(form, "uploadedData");

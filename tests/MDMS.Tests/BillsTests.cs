@@ -100,20 +100,20 @@ namespace MDMS.Tests
         [Fact]
         public void ACycleIsCalculatedPreviewedPostedAndSent()
         {
-            var billing = (FormBilling)TestDb.Shown(new FormBilling());
+            var billing = TestDb.HostedBilling();
             string csv = Path.Combine(TestDb.Folder, "readings.csv");
             File.WriteAllLines(csv, new[] { "METER_ID,READING,DATE", "M1001,403100,12/01/2026", "M1002,404500,12/01/2026" });
             TestDb.Call(billing, "LoadUploadedData", DatabaseHelper.GetTableFromCsv(csv));
             TestDb.Call(billing, "btnVerifyEdit_Click", null, EventArgs.Empty);
 
             var messages = new List<string>();
-            TestDb.HandleDialogs(() => TestDb.Call(billing, "btnCalcBills_Click", null, EventArgs.Empty), dialog =>
+            TestDb.InMessageLoop(() => TestDb.HandleDialogs(() => TestDb.Call(billing, "btnCalcBills_Click", null, EventArgs.Empty), dialog =>
             {
                 TestDb.Get<MaskedTextBox>(dialog, "txtDueDate").Text = "01/01/1990";
                 messages.AddRange(TestDb.AnswerMessageBoxes(() => TestDb.Get<Button>(dialog, "btnCalculate").PerformClick()));
                 TestDb.Get<MaskedTextBox>(dialog, "txtDueDate").Text = "12/26/2026";
                 TestDb.Get<Button>(dialog, "btnCalculate").PerformClick();
-            });
+            }));
             Assert.Contains(messages, m => m.Contains("invalid dates"));
             Assert.Equal(2, DatabaseHelper.QueryRowCount("SELECT COUNT(*) FROM pendingUsage WHERE BILL_CYCLE = 37"));
             Assert.False(TestDb.Get<Button>(billing, "btnCalcBills").Enabled);

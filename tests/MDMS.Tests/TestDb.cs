@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MDMS;
 using Xunit;
@@ -103,6 +104,7 @@ namespace MDMS.Tests
         {
             var open = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             var handled = new HashSet<Form>();
+            Exception error = null;
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -110,7 +112,9 @@ namespace MDMS.Tests
                     foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !open.Contains(f) && !handled.Contains(f)).ToList())
                     {
                         handled.Add(form);
-                        handle(form);
+                        // A failure closes the dialog, so that the action returns and the failure is reported
+                        try { handle(form); }
+                        catch (Exception failure) { error = error ?? failure; form.Close(); }
                     }
                 };
                 timer.Start();
@@ -118,6 +122,7 @@ namespace MDMS.Tests
             }
             // Closed dialogs are disposed here: left to the finalizer, an owned form fails in Mono
             foreach (Form form in handled) form.Dispose();
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         /// <summary>
@@ -147,6 +152,54 @@ namespace MDMS.Tests
         {
             dialog.Controls.OfType<ComboBox>().First(c => !c.Text.Contains("(*.")).Text = path;
             dialog.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Gives a shown control's window the X input focus, as a user's click does under a window manager.
+        /// </summary>
+        public static void Focus(Control control)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            XSetInputFocus(display, control.Handle, 2, IntPtr.Zero);    // RevertToParent, CurrentTime
+            XCloseDisplay(display);
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// The FormBilling that the main window hosts in its Billing tab, with the focus on the main window.
+        /// </summary>
+        public static FormBilling HostedBilling()
+        {
+            var main = (FormMain)Shown(new FormMain());
+            var tabs = Get<TabControl>(main, "tcTabs");
+            tabs.SelectedIndex = 1;
+            Focus(main);
+            return tabs.TabPages[1].Controls.OfType<FormBilling>().Single();
+        }
+
+        /// <summary>
+        /// Runs an action from inside the message loop that Application.Run starts, as the
+        /// program's handlers run; rethrows what the action throws.
+        /// </summary>
+        public static void InMessageLoop(Action action)
+        {
+            var context = new ApplicationContext();
+            Exception error = null;
+            EventHandler run = null;
+            run = (sender, args) =>
+            {
+                Application.Idle -= run;
+                try { action(); }
+                catch (Exception e) { error = e; }
+                context.ExitThread();
+            };
+            Application.Idle += run;
+            Application.Run(context);
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
         }
 
         public static Form Shown(Form form)
