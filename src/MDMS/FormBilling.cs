@@ -358,6 +358,7 @@ namespace MDMS
                         // value can still be read.
                         RemoveError();
                     }
+                    UnreadRows.Remove(dgvVerify.CurrentRow);
                     // Delete marks the row as deleted in the DataTable. AcceptChanges in
                     // btnCalcBills_Click finalises it.
                     rowView.Delete();

@@ -157,6 +157,24 @@ namespace MDMS.Tests
         }
 
         [Fact]
+        public void ARemovedUnreadRowIsNoLongerUnread()
+        {
+            Upload("M1001,403000,12/01/2026", "M1002,,12/01/2026", "M1005,401000,12/01/2026", "M1007,,12/01/2026");
+            VerifyEdit();
+            Assert.Equal(2, form.UnreadRows.Count);
+            verify.CurrentCell = Row("M1002").Cells["READING"];
+            TestDb.Call(form, "removeRowToolStripMenuItem_Click", null, EventArgs.Empty);
+
+            TestDb.HandleDialogs(() => TestDb.Call(form, "btnEstimateAllUpload_Click", null, EventArgs.Empty),
+                dialog => TestDb.Get<Button>(dialog, "btnOkay").PerformClick());
+            Assert.Equal("ESTIMATE", Row("M1007").Cells["FLAG"].Value);
+
+            var dialogs = new List<string>();
+            TestDb.HandleDialogs(() => TestDb.Call(form, "btnCalcBills_Click", null, EventArgs.Empty), dialog => { dialogs.Add(dialog.Text); dialog.Close(); });
+            Assert.Equal(new[] { "Bill Settings" }, dialogs);
+        }
+
+        [Fact]
         public void EstimateAllFillsAWholeEstimatedCycle()
         {
             TestDb.Get<RadioButton>(form, "rbtnEstimate").Checked = true;
