@@ -559,10 +559,10 @@ namespace MDMS
                 // This handler is also attached to phtxtSearchAll, which is a PlaceholderTextBox,
                 // so the cast holds for both kinds of box.
                 var textBox = sender as PlaceholderTextBox;
-                // Focus is cleared before clearing the box so the placeholder can be redrawn. The
-                // flag keeps the resulting TextChanged from starting a search.
+                // Focus moves to the grid before clearing the box so the placeholder can be redrawn.
+                // The flag keeps the resulting TextChanged from starting a search.
                 clearingFilters = true;
-                this.ActiveControl = null;
+                dgvAccounts.Focus();
                 textBox.Clear();
                 textBox.ShowPlaceholder();
                 clearingFilters = false;

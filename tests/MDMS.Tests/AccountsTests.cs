@@ -59,6 +59,24 @@ namespace MDMS.Tests
         }
 
         [Fact]
+        public void AfterEscapeTheFilterBoxTakesANewFilter()
+        {
+            var main = (FormMain)TestDb.Shown(new FormMain());
+            var accounts = TestDb.Get<TabControl>(main, "tcTabs").TabPages[0].Controls.OfType<FormAccounts>().Single();
+            var rows = TestDb.Get<DataGridView>(accounts, "dgvAccounts");
+            var box = (PlaceholderTextBox)accounts.Controls.Find("txtFilter_LAST", true).Single();
+            TestDb.ClickAndType(box, "SMI");
+            Assert.Equal(2, rows.RowCount);
+
+            TestDb.Call(accounts, "TxtFilter_KeyDown", box, new KeyEventArgs(Keys.Escape));
+            Assert.Equal("Last...", box.Text);
+            Assert.Equal(6, rows.RowCount);
+            TestDb.ClickAndType(box, "JON");
+            Assert.Equal("JON", box.Text);
+            Assert.Equal(1, rows.RowCount);
+        }
+
+        [Fact]
         public void ShowInactiveShowActiveAndRefresh()
         {
             form.btnShowInactive_Click(null, EventArgs.Empty);

@@ -103,6 +103,22 @@ namespace MDMS.Tests
         }
 
         [Fact]
+        public void TableViewFiltersNumberColumnsAndTakesANewFilterAfterEscape()
+        {
+            var view = (FormViewTable)TestDb.Shown(new FormViewTable("utilityImport", "utilityArchive"));
+            var table = TestDb.Get<DataTable>(view, "table");
+            TestDb.Get<ComboBox>(view, "ddColumns").SelectedItem = "UTIL_PK";
+            var filter = TestDb.Get<PlaceholderTextBox>(view, "txtFilter");
+            TestDb.ClickAndType(filter, "11");
+            Assert.Equal(new[] { "11" }, table.DefaultView.Cast<DataRowView>().Select(r => r["UTIL_PK"].ToString()));
+
+            TestDb.Call(view, "txtFilter_KeyDown", filter, new KeyEventArgs(Keys.Escape));
+            Assert.Equal(12, table.DefaultView.Count);
+            TestDb.ClickAndType(filter, "12");
+            Assert.Equal(new[] { "12" }, table.DefaultView.Cast<DataRowView>().Select(r => r["UTIL_PK"].ToString()));
+        }
+
+        [Fact]
         public void ArchiveRowMovesTheRowIntoTheArchive()
         {
             var view = (FormViewTable)TestDb.Shown(new FormViewTable("utilityImport", "utilityArchive"));

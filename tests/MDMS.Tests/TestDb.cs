@@ -170,6 +170,18 @@ namespace MDMS.Tests
         }
 
         /// <summary>
+        /// Clicks into a box, which then holds the X input focus, and types the text; waits out
+        /// the filters' 200 ms delay.
+        /// </summary>
+        public static void ClickAndType(TextBox box, string text)
+        {
+            Focus(box);
+            box.Focus();
+            box.AppendText(text);
+            for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
+        }
+
+        /// <summary>
         /// The FormBilling that the main window hosts in its Billing tab, with the focus on the main window.
         /// </summary>
         public static FormBilling HostedBilling()

@@ -75,7 +75,7 @@ namespace MDMS.SubForms
             else
             {
                 // Substring match: the value is wrapped in % on both sides.
-                table.DefaultView.RowFilter = $"{columnName} LIKE '%{EscapeLikeValue(filterValue)}%'";
+                table.DefaultView.RowFilter = $"CONVERT({columnName}, 'System.String') LIKE '%{EscapeLikeValue(filterValue)}%'";
             }
 
             lblRecords.Text = $"{table.DefaultView.Count}";
@@ -143,7 +143,7 @@ namespace MDMS.SubForms
                 // delayed filter. The filter is then cleared directly below.
                 var filterTextBox = sender as PlaceholderTextBox;
                 // Unfocus
-                this.ActiveControl = null;
+                dgvTable.Focus();
                 // Clear text without triggering TextChanged
                 txtFilter.TextChanged -= txtFilter_TextChanged;
                 filterTextBox.Clear();
