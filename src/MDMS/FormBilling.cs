@@ -249,6 +249,14 @@ namespace MDMS
             // so both steps are needed for a full restart of the cycle.
             InitControls();
             estimator = null;
+            // Mono's grid paints from the first column it was scrolled to, also once its columns
+            // are cleared; a resize with the scroll bar at 0 sets it back to the first column.
+            foreach (DataGridView grid in new[] { dgvUpload, dgvVerify })
+            {
+                grid.Controls.OfType<HScrollBar>().Single().Value = 0;
+                grid.Width++;
+                grid.Width--;
+            }
             dgvUpload.DataSource = null;
             dgvVerify.DataSource = null;
             // Columns are cleared so the next upload does not keep columns added to the grids,

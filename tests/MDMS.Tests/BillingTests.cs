@@ -132,6 +132,28 @@ namespace MDMS.Tests
         }
 
         [Fact]
+        public void ClearAllAfterASidewaysScrollShowsTheNextVerifyGrid()
+        {
+            Upload("M1001,403000,12/01/2026", "M1002,420000,12/01/2026");
+            VerifyEdit();
+            verify.Columns["ReverseFullName"].Width = 3000;
+            Application.DoEvents();
+            // The Name column is widened and the grid scrolled right with its scroll bar, as a user drags it
+            var scrollBar = verify.Controls.OfType<HScrollBar>().Single();
+            scrollBar.Value = scrollBar.Maximum - scrollBar.LargeChange;
+            TestDb.Call(scrollBar, "OnScroll", new ScrollEventArgs(ScrollEventType.ThumbPosition, scrollBar.Value));
+            Application.DoEvents();
+
+            TestDb.Call(form, "btnClear_Click", null, EventArgs.Empty);
+            Upload("M1001,403000,12/01/2026", "M1002,420000,12/01/2026");
+            VerifyEdit();
+            verify.Refresh();
+
+            Assert.True(verify.Visible);    // false once the main window is gone
+            Assert.Equal(2, verify.RowCount);
+        }
+
+        [Fact]
         public void DoubleClickEstimatesAnUnreadRow()
         {
             Upload("M1001,403000,12/01/2026", "M1002,,12/01/2026");
