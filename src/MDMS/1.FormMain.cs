@@ -149,9 +149,8 @@ namespace MDMS
         private void FormMain_Load(object sender, EventArgs e)
         {
             this.tcTabs.Dock = DockStyle.Fill;
-            // Builds a new FormAccounts that is separate from the formAccounts field, so tab 0
-            // gets a second instance if it is selected again later.
-            ShowFormInTab(new FormAccounts(), tcTabs.TabPages[0]);
+            // The form is kept in formAccounts, so selecting tab 0 again brings this one back.
+            ShowFormInTab(formAccounts = new FormAccounts(), tcTabs.TabPages[0]);
         }
 
         private void ShowFormInTab(Form form, TabPage tabPage)

@@ -103,6 +103,8 @@ namespace MDMS
 
                 // Restore column visibility/widths/order
                 RestoreColumnPrefs();
+                // The filter boxes are made anew for the restored columns, empty like the rows.
+                RefreshFilterBoxes();
 
                 // Reattach CellValueNeeded after everything is set up
                 dgvAccounts.CellValueNeeded += dgvAccounts_CellValueNeeded;
@@ -197,6 +199,9 @@ namespace MDMS
         {
             // Clear existing filter boxes
             pnlFilters.Controls.Clear();
+            foreach (PlaceholderTextBox oldFilter in filterBoxes)
+                oldFilter.Dispose();
+            filterBoxes.Clear();
 
             // Dynamically set scrollable area based on DataGridView columns
             pnlFilters.HorizontalScroll.Maximum = 2000;
@@ -225,8 +230,8 @@ namespace MDMS
 
                 // Add textbox to the panel and store reference
                 pnlFilters.Controls.Add(txtFilter);
-                // filterBoxes is the list btnClearFilters walks to blank every box. Entries are
-                // added here on every refresh.
+                // filterBoxes is the list btnClearFilters walks to blank every box. It holds the
+                // boxes of the latest refresh only.
                 filterBoxes.Add(txtFilter);
             }
             // Positions are set after all boxes exist, because each x position depends on the
@@ -327,9 +332,9 @@ namespace MDMS
             rtbNotes.BackColor = SystemColors.Control;
             btnSaveNotes.Visible = false;
             unsavedNotesSelection = null;
-            // The account is taken from the grid's current row. Callers must restore the row that
-            // owns the edited notes before calling this method.
-            string acctNo = GetSelectedAccount().ID;
+            // The account is the one whose notes the box shows. A search may since have put
+            // another account in the grid row that was current when the edit began.
+            string acctNo = prevAccount.ID;
             using (SqlConnection conn = new SqlConnection("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
             using (SqlCommand cmd = new SqlCommand("UPDATE newCustomerImport SET CUSTNOTE = @note WHERE ACCT_NO = @acctNo", conn))
             {
@@ -375,13 +380,16 @@ namespace MDMS
         /// </summary>
         /// <param name="filterValue">The value after the search is initiated by the user.</param>
         /// <param name="columnName">Which column the search result is from.</param>
-        private void UpdateSearch(string filterValue, string columnName = null)
+        /// <param name="token">Cancelled when a later search starts; the result is then not shown.</param>
+        private void UpdateSearch(string filterValue, string columnName = null, CancellationToken token = default)
         {
+            // The rows are gathered apart from filteredRows, which the grid reads on the UI thread.
+            List<DataRow> rows;
             // When search box is cleared, show all results
             if (string.IsNullOrEmpty(filterValue))
             {
                 // Show all rows when filter is empty
-                filteredRows = accountsTable.AsEnumerable().OrderBy(row => row["ACCT_NO"].ToString()).ToList();
+                rows = accountsTable.AsEnumerable().OrderBy(row => row["ACCT_NO"].ToString()).ToList();
             }
             else
             {
@@ -391,7 +399,7 @@ namespace MDMS
                 if (string.IsNullOrEmpty(columnName))
                 {
                     // Perform filtering and ordering on background thread
-                    filteredRows = accountsTable.AsEnumerable().AsParallel().Where(row =>
+                    rows = accountsTable.AsEnumerable().AsParallel().Where(row =>
                     {
                         string fullName = row["FullName"]?.ToString();
                         string revName = row["ReverseFullName"]?.ToString();
@@ -406,7 +414,7 @@ namespace MDMS
                 }
                 else
                 {
-                    filteredRows = accountsTable.AsEnumerable().AsParallel().Where(row =>
+                    rows = accountsTable.AsEnumerable().AsParallel().Where(row =>
                     {
                         string cellValue = row[columnName]?.ToString();
 
@@ -432,6 +440,8 @@ namespace MDMS
             // Make sure UI updates occur on the main thread
             Invoke(new MethodInvoker(() =>
             {
+                if (token.IsCancellationRequested) return;
+                filteredRows = rows;
                 lblRecordCount.Text = $"{filteredRows.Count} Records";
                 // Resizing RowCount makes the virtual grid ask for values again through
                 // CellValueNeeded, which reads the new filteredRows.
@@ -440,8 +450,8 @@ namespace MDMS
                 if (dgvAccounts.Rows.Count > 0)
                 {
                     // After a column search, the cursor moves to the first row in the searched
-                    // column. After a global search, it moves to the first cell.
-                    dgvAccounts.CurrentCell = columnName != null ? dgvAccounts.Rows[0].Cells[columnName] : dgvAccounts.Rows[0].Cells[0];
+                    // column. After a global search, it moves to the first shown cell.
+                    dgvAccounts.CurrentCell = columnName != null ? dgvAccounts.Rows[0].Cells[columnName] : dgvAccounts.Rows[0].Cells[dgvAccounts.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).First(c => c.Visible).Index];
                     // Called directly so the detail panels update for the first result, even when
                     // the grid does not raise SelectionChanged.
                     dgvAccounts_SelectionChanged(dgvAccounts, EventArgs.Empty);
@@ -455,6 +465,9 @@ namespace MDMS
         private void ClearSearch()
         {
             btnClearFilters.Visible = false;
+            // A search still pending or running would show its rows over the cleared view.
+            filterCancelTokenSource?.Cancel();
+            searchCancelTokenSource?.Cancel();
             UpdateSearch("");
         }
 
@@ -478,9 +491,10 @@ namespace MDMS
             // Text is trimmed, so input made only of spaces counts as empty and shows all rows.
             string filterValue = textBox.Text.Trim();
 
-            // Cancels the previous keystroke's pending delay. Only the last change within 200 ms
-            // goes on to search.
+            // Cancels the previous keystroke's pending delay, or its search, and a search-all's. Only
+            // the last change within 200 ms goes on to search, and only the last search is shown.
             filterCancelTokenSource?.Cancel();
+            searchCancelTokenSource?.Cancel();
             filterCancelTokenSource = new CancellationTokenSource();
             CancellationToken token = filterCancelTokenSource.Token;
 
@@ -493,9 +507,8 @@ namespace MDMS
                 if (token.IsCancellationRequested)
                     return;
 
-                // The token only stops the task from starting. A search already running is not
-                // interrupted, so a later search overwrites its result.
-                await Task.Run(() => UpdateSearch(filterValue, columnName), token);
+                // A search already running is not interrupted; once cancelled, its result is dropped.
+                await Task.Run(() => UpdateSearch(filterValue, columnName, token), token);
             }
             catch (TaskCanceledException)
             {
@@ -503,7 +516,7 @@ namespace MDMS
             }
             catch (Exception exc)
             {
-                Console.WriteLine("Error in column search: " + exc.Message);
+                MessageBox.Show("Error in column search: " + exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -522,8 +535,9 @@ namespace MDMS
 
             string filterValue = phtxtSearchAll.Text.Trim();
 
-            // Cancel previous search if still in progress
+            // Cancel previous search, or a column search, if still in progress
             searchCancelTokenSource?.Cancel();
+            filterCancelTokenSource?.Cancel();
             searchCancelTokenSource = new CancellationTokenSource();
             CancellationToken token = searchCancelTokenSource.Token;
 
@@ -534,7 +548,7 @@ namespace MDMS
                 if (token.IsCancellationRequested)
                     return;
 
-                await Task.Run(() => UpdateSearch(filterValue), token); // Trigger search
+                await Task.Run(() => UpdateSearch(filterValue, null, token), token); // Trigger search
             }
             catch (TaskCanceledException)
             {
@@ -542,7 +556,7 @@ namespace MDMS
             }
             catch (Exception exc)
             {
-                Console.WriteLine("Error in search: " + exc.Message);
+                MessageBox.Show("Error in search: " + exc.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -851,9 +865,9 @@ namespace MDMS
         /// </summary>
         private void dgvAccounts_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
         {
-            // Filter boxes are rebuilt on every width change so each box stays as wide as its
-            // column.
-            RefreshFilterBoxes();
+            // Filter boxes are moved and resized on every width change so each box stays as wide as
+            // its column; their text stays.
+            AdjustFilterBoxPositions();
         }
 
         /// <summary>
@@ -861,7 +875,7 @@ namespace MDMS
         /// </summary>
         private void dgvAccounts_ColumnDisplayIndexChanged(object sender, DataGridViewColumnEventArgs e)
         {
-            RefreshFilterBoxes();
+            AdjustFilterBoxPositions();
         }
 
         /// <summary>
@@ -923,8 +937,8 @@ namespace MDMS
                 // The handler is detached so moving the current cell back here does not run this
                 // method again.
                 dgvAccounts.SelectionChanged -= dgvAccounts_SelectionChanged;
-                // The selection is moved back to the row being edited, because SaveNotes saves
-                // against the current row.
+                // The selection is moved back to the cell where the edit began while the user
+                // chooses; SaveNotes saves to the account whose notes are shown.
                 dgvAccounts.CurrentCell = unsavedNotesSelection;
                 switch (MessageBox.Show("Unsaved changes to notes, would you like to save?", "Unsaved Changes", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation))
                 {
@@ -1034,7 +1048,7 @@ namespace MDMS
                 pnlFilters.HorizontalScroll.Value = newPanelScroll;
 
                 // Force layout update to ensure the panel's internal controls reposition
-                RefreshFilterBoxes();
+                AdjustFilterBoxPositions();
             }
         }
 
@@ -1044,8 +1058,11 @@ namespace MDMS
         /// </summary>
         private void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Copies the current cell's value. A null value throws here.
-            Clipboard.SetText(dgvAccounts.CurrentCell.Value.ToString());
+            // Copies the current cell's value. An empty cell empties the clipboard, since SetText
+            // takes no empty text.
+            string text = dgvAccounts.CurrentCell.Value?.ToString();
+            if (string.IsNullOrEmpty(text)) Clipboard.Clear();
+            else Clipboard.SetText(text);
         }
 
         /// <summary>

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace MDMS
@@ -11,7 +12,10 @@ namespace MDMS
 			{
 				return;
 			}
-			form.StartPosition = FormStartPosition.CenterScreen;
+			// The form opens over the middle of the owner's area on the screen.
+			Rectangle area = owner.RectangleToScreen(owner.ClientRectangle);
+			form.StartPosition = FormStartPosition.Manual;
+			form.Location = new Point(area.Left + (area.Width - form.Width) / 2, area.Top + (area.Height - form.Height) / 2);
 		}
 	}
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,13 +44,13 @@ namespace MDMS.Tests
             Assert.Equal("6 Records", Text("lblRecordCount"));
 
             // LAST and FIRST match from the start, other columns anywhere, search-all any column
-            TestDb.Call(form, "UpdateSearch", "smi", "LAST");
+            TestDb.Call(form, "UpdateSearch", "smi", "LAST", CancellationToken.None);
             Assert.Equal(new[] { "1001", "1007" }, Shown());
-            TestDb.Call(form, "UpdateSearch", "ITH", "LAST");
+            TestDb.Call(form, "UpdateSearch", "ITH", "LAST", CancellationToken.None);
             Assert.Empty(Shown());
-            TestDb.Call(form, "UpdateSearch", "AKE", "NAME");
+            TestDb.Call(form, "UpdateSearch", "AKE", "NAME", CancellationToken.None);
             Assert.Equal(new[] { "1001" }, Shown());
-            TestDb.Call(form, "UpdateSearch", "MI", null);
+            TestDb.Call(form, "UpdateSearch", "MI", null, CancellationToken.None);
             Assert.Equal(new[] { "1001", "1005", "1007" }, Shown());
             Assert.Equal("3 Records", Text("lblRecordCount"));
 
@@ -56,13 +58,24 @@ namespace MDMS.Tests
             TestDb.Call(form, "TxtFilter_KeyDown", box, new KeyEventArgs(Keys.Escape));
             Assert.Equal(6, grid.RowCount);
             Assert.Equal("Search All...", box.Text);
+
+            // Copy takes the cell's text; an empty cell empties the clipboard
+            grid.CurrentCell = grid.Rows[1].Cells["LAST"];
+            TestDb.Call(form, "copyToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal("JONES", Clipboard.GetText());
+            grid.CurrentCell = grid.Rows[1].Cells["SPOUSE"];
+            TestDb.Call(form, "copyToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.False(Clipboard.ContainsText());
         }
 
         [Fact]
         public void AfterEscapeTheFilterBoxTakesANewFilter()
         {
             var main = (FormMain)TestDb.Shown(new FormMain());
-            var accounts = TestDb.Get<TabControl>(main, "tcTabs").TabPages[0].Controls.OfType<FormAccounts>().Single();
+            var tabs = TestDb.Get<TabControl>(main, "tcTabs");
+            tabs.SelectedIndex = 2;
+            tabs.SelectedIndex = 0;
+            var accounts = tabs.TabPages[0].Controls.OfType<FormAccounts>().Single();
             var rows = TestDb.Get<DataGridView>(accounts, "dgvAccounts");
             var box = (PlaceholderTextBox)accounts.Controls.Find("txtFilter_LAST", true).Single();
             TestDb.ClickAndType(box, "SMI");
@@ -74,6 +87,24 @@ namespace MDMS.Tests
             TestDb.ClickAndType(box, "JON");
             Assert.Equal("JON", box.Text);
             Assert.Equal(1, rows.RowCount);
+
+            // A wider column and a sideways scroll move the boxes and keep their text
+            var middle = accounts.Controls.Find("txtFilter_MIDDLE", true).Single();
+            int left = middle.Left;
+            rows.Columns["FIRST"].Width += 30;
+            TestDb.Call(accounts, "dgvAccounts_Scroll", rows, new ScrollEventArgs(ScrollEventType.ThumbTrack, 0, 0, ScrollOrientation.HorizontalScroll));
+            Assert.Same(box, accounts.Controls.Find("txtFilter_LAST", true).Single());
+            Assert.Equal("JON", box.Text);
+            Assert.Equal(left + 30, middle.Left);
+
+            // Escape before the 200 ms delay ends: the pending filter is not applied afterwards
+            TestDb.Call(accounts, "TxtFilter_KeyDown", box, new KeyEventArgs(Keys.Escape));
+            box.Focus();
+            box.AppendText("SMI");
+            TestDb.Call(accounts, "TxtFilter_KeyDown", box, new KeyEventArgs(Keys.Escape));
+            for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
+            Assert.Equal("Last...", box.Text);
+            Assert.Equal(6, rows.RowCount);
         }
 
         [Fact]
@@ -126,6 +157,14 @@ namespace MDMS.Tests
             Assert.Equal("Call before reading", grid.CurrentRow.Cells["CUSTNOTE"].Value);
             Assert.Null(TestDb.Get<DataGridViewCell>(form, "unsavedNotesSelection"));
             Assert.True(TestDb.Get<RichTextBox>(form, "rtbNotes").ReadOnly);
+
+            // A search that puts another account in the edited row: Yes saves to the edited account
+            TestDb.Call(form, "btnEditNotes_Click", null, EventArgs.Empty);
+            TestDb.Get<RichTextBox>(form, "rtbNotes").Text = "Gate locked";
+            var asked = TestDb.AnswerMessageBoxes(() => TestDb.Call(form, "UpdateSearch", "smi", "LAST", CancellationToken.None), DialogResult.Yes);
+            Assert.Single(asked);
+            Assert.Equal("Gate locked", TestDb.Scalar("SELECT CUSTNOTE FROM newCustomerImport WHERE ACCT_NO = '1002'"));
+            Assert.Equal("SECOND PROPERTY", TestDb.Scalar("SELECT CUSTNOTE FROM newCustomerImport WHERE ACCT_NO = '1007'"));
         }
 
         [Fact]
@@ -133,6 +172,7 @@ namespace MDMS.Tests
         {
             TestDb.Set(form, "selectedColumnIndex", grid.Columns["SPOUSE"].Index);
             TestDb.Call(form, "hideColumnToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(grid.Columns.Cast<DataGridViewColumn>().Count(c => c.Visible), TestDb.Get<List<PlaceholderTextBox>>(form, "filterBoxes").Count);
             grid.Columns["LAST"].Width = 140;
             grid.Columns["FIRST"].DisplayIndex = 5;
             foreach (string save in new[] { "SaveColumnWidths", "SaveColumnVisibility", "SaveColumnOrder" })
@@ -158,6 +198,9 @@ namespace MDMS.Tests
             Application.DoEvents();
 
             var history = Application.OpenForms.OfType<FormAcctHistory>().Single();
+            Rectangle area = form.RectangleToScreen(form.ClientRectangle);
+            Assert.InRange(history.Left + history.Width / 2 - (area.Left + area.Width / 2), -1, 1);
+            Assert.InRange(history.Top + history.Height / 2 - (area.Top + area.Height / 2), -1, 1);
             Assert.Equal("Account #: 1004", TestDb.Get<Label>(history, "lblAcctNo").Text);
             Assert.Equal("DAVIS SUSAN", TestDb.Get<Label>(history, "lblName").Text);
             Assert.Equal(36, TestDb.Get<DataGridView>(history, "dgvHistory").RowCount);
