@@ -31,8 +31,8 @@ public class CurrencyTextBox : TextBox
             return;
         }
 
-        // Allow a single decimal point
-        if (e.KeyChar == '.' && Text.Contains(".") is false)
+        // Allow a single decimal point, with at most 2 digits after it
+        if (e.KeyChar == '.' && Text.Contains(".") is false && Text.Length - SelectionStart - SelectionLength <= 2)
         {
             base.OnKeyPress(e);
             return;

@@ -2,6 +2,7 @@ using MDMS;
 using MDMS.Properties;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace MDMS;
@@ -35,6 +36,9 @@ public class RouteSelectionPanel : Panel
         Controls.Add(pnlRouteBoxes);
 
         int height = 25;
+        // The old boxes are disposed, which also takes them out of the panel.
+        foreach (Control oldBox in pnlRouteBoxes.Controls.Cast<Control>().ToList())
+            oldBox.Dispose();
         pnlRouteBoxes.Controls.Clear();
 
         CheckBox cbAll = new()

@@ -67,6 +67,8 @@ namespace MDMS
                 // Modal, so the document stays open until the viewer closes, then the using block
                 // disposes it.
                 previewForm.ShowDialog();
+                // A closed modal form is not disposed by closing; the viewer goes with it.
+                previewForm.Dispose();
             }
         }
 
@@ -104,6 +106,7 @@ namespace MDMS
             report.DataSources.Add(new ReportDataSource("DataSet1", dTable));
 
             byte[] pdfData = report.Render("PDF");
+            report.Dispose();
             // Overwrites the previous sheet at the same fixed path each time.
             File.WriteAllBytes(outputPath, pdfData);
         }

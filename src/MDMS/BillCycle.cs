@@ -307,7 +307,8 @@ namespace MDMS
                 // Shows at most 16 failures, then "..." for the rest.
                 MessageBox.Show($"Failed to send {errorList.Count} invoices to:\n{display}\nValidate customers in settings", "Failed Invoice", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else
+            // A cancelled run has sent only some of the invoices.
+            else if (tranCounter == InvoiceTable.Rows.Count)
             {
                 MessageBox.Show($"Successfully sent all {tranCounter} invoices!", "Success", MessageBoxButtons.OK);
             }

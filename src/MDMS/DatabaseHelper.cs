@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace MDMS
 {
@@ -613,7 +614,10 @@ namespace MDMS
 
                 while ((line = sr.ReadLine()) != null)
                 {
-                    var values = line.Split(',');
+                    // A comma inside a quoted field belongs to the field; the quotes around a
+                    // field are dropped and a doubled quote inside it stands for one.
+                    var values = Regex.Split(line, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)")
+                        .Select(v => v.Length > 1 && v[0] == '"' && v[v.Length - 1] == '"' ? v.Substring(1, v.Length - 2).Replace("\"\"", "\"") : v).ToArray();
 
                     if (isFirstLine)
                     {

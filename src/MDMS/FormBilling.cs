@@ -84,6 +84,7 @@ namespace MDMS
             // Mono's ShowDialog makes the active top-level window the Owner; set it back
             editsDialog.Load += (s, e) => editsDialog.Owner = this;
             editsDialog.ShowDialog();
+            editsDialog.Dispose();
         }
 
         /// <summary>
@@ -110,6 +111,8 @@ namespace MDMS
         /// </summary>
         private void dgvVerify_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double click on a header gives index -1 and holds no cell.
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var cell = dgvVerify.Rows[e.RowIndex].Cells[e.ColumnIndex];
             // Only cells showing ESTIMATE trigger estimation; MarkRow writes that text into
             // READING for rows with no reading and makes the cell read-only.
@@ -163,6 +166,14 @@ namespace MDMS
             // written during loading are not treated as user edits and marked MODIFIED.
             dgvVerify.CellValueChanged -= dgvVerify_CellValueChanged;
             List<string> routes = DetectRoutes();
+            // With no rows left, e.g. once every uploaded row was disposed as an error, there is
+            // nothing to verify.
+            if (routes.Count == 0)
+            {
+                dgvVerify.CellValueChanged += dgvVerify_CellValueChanged;
+                MessageBox.Show("There are no readings to verify.", "Verify & Edit", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // A new Estimator is created for each verify pass and given this form; MarkRow and the
             // double-click handler rely on it being set before they run.
@@ -181,7 +192,7 @@ namespace MDMS
                 allRoutes += route + ", ";
             }
             // This removes the trailing ", " left by the loop. For routes {"3","7"} the text goes
-            // from "3, 7, " to "3, 7". With no routes the string is empty and Substring throws.
+            // from "3, 7, " to "3, 7".
             allRoutes = allRoutes.Substring(0, allRoutes.Length - 2);
             lblRoute.Text = "Route: " + allRoutes;
             lblRoute.Visible = true;
@@ -224,6 +235,7 @@ namespace MDMS
             calcForm.Center(this);
             calcForm.Load += (s, e) => calcForm.Owner = this;
             calcForm.ShowDialog();
+            calcForm.Dispose();
         }
 
         /// <summary>

@@ -92,10 +92,10 @@ namespace MDMS
         // selected, BillsTable keeps whatever dates it had before.
         foreach ( DataRow row2 in BillCycle.BillsTable.Rows )
         {
-          // dates must hold at least three entries: [0] post date, [1] transaction date, [2] due
-          // date. A shorter array throws here.
-          row2[ "POST_DATE" ] = this.dates[ 0 ];
-          row2[ "TRAN_DATE" ] = this.dates[ 1 ];
+          // dates must hold at least three entries: [0] transaction date, [1] post date, [2] due
+          // date, as FormCalcBills and Invoice order them. A shorter array throws here.
+          row2[ "POST_DATE" ] = this.dates[ 1 ];
+          row2[ "TRAN_DATE" ] = this.dates[ 0 ];
           row2[ "DUE_DATE" ] = this.dates[ 2 ];
         }
 
@@ -141,8 +141,7 @@ namespace MDMS
         decimal.TryParse( row[ "CHARGE" ].ToString(), out charge );
         this.lblTotal.Text = "Total: " + charge.ToString( "F2" );
 
-        // The box labelled Post Date shows dates[1], the same value written to TRAN_DATE, not
-        // dates[0], which is written to POST_DATE.
+        // The box labelled Post Date shows dates[1], the value written to POST_DATE.
         this.txtPostDate.Text = this.dates[ 1 ].ToString( "MM/dd/yyyy" );
         this.txtDueDate.Text = this.dates[ 2 ].ToString( "MM/dd/yyyy" );
 

@@ -204,7 +204,7 @@ namespace MDMS
             shipAddress.AppendChild(doc.CreateElement("Addr1")).InnerText = serviceLoc.AddrNumber+" "+ serviceLoc.AddrName;
             // The ship-to city, state and postal code are fixed. Only the street line comes from
             // the service location.
-            shipAddress.AppendChild(doc.CreateElement("City")).InnerText = "CONNEUAT LAKE";
+            shipAddress.AppendChild(doc.CreateElement("City")).InnerText = "CONNEAUT LAKE";
             shipAddress.AppendChild(doc.CreateElement("State")).InnerText = "PA";
             shipAddress.AppendChild(doc.CreateElement("PostalCode")).InnerText = "16316";
             // Additional fields

@@ -27,9 +27,12 @@ namespace Microsoft.Reporting.WinForms
         }
     }
 
-    public class LocalReport
+    public class LocalReport : IDisposable
     {
         private const int FontSize = 8, Leading = 11, Margin = 36, PageWidth = 612, PageHeight = 792;
+
+        // The stand-in holds nothing between calls to release.
+        public void Dispose() { }
 
         public string ReportPath { get; set; }
         public Collection<ReportDataSource> DataSources { get; } = new Collection<ReportDataSource>();

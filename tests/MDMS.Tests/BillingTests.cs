@@ -81,6 +81,17 @@ namespace MDMS.Tests
             Assert.Null(TestDb.Get<DataTable>(form, "uploadedData"));
             Assert.Empty(upload.Columns);
             Assert.True(TestDb.Get<Button>(form, "btnUpload").Enabled);
+
+            // With every row disposed, Verify & Edit has nothing to verify
+            Upload("M9999,1000,12/01/2026");
+            TestDb.Call(form, "btnDisposeErrors_Click", null, EventArgs.Empty);
+            Assert.Contains(TestDb.AnswerMessageBoxes(VerifyEdit), m => m.Contains("no readings"));
+            Assert.False(verify.Visible);
+
+            // A quoted field keeps its commas
+            string csv = Path.Combine(TestDb.Folder, "quoted.csv");
+            File.WriteAllLines(csv, new[] { "METER_ID,READING,DATE,ADDRESS", "M1002,420000,12/01/2026,\"40 PARK AVE, APT 2\"" });
+            Assert.Equal(new object[] { "M1002", "420000", "12/01/2026", "40 PARK AVE, APT 2" }, DatabaseHelper.GetTableFromCsv(csv).Rows[0].ItemArray);
         }
 
         [Fact]
