@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
@@ -138,7 +139,12 @@ namespace MDMS
                             for (int i = 0; i < reader.FieldCount; i++)
                             {
                                 object value = reader.GetValue(i);
-                                string formattedValue = value is DBNull ? "NULL" : "'" + value.ToString().Replace("'", "''") + "'";
+                                // Dates, numbers and bytes are written in forms that read back the
+                                // same whatever the culture.
+                                string formattedValue = value is DBNull ? "NULL"
+                                    : value is DateTime date ? "'" + date.ToString("s", CultureInfo.InvariantCulture) + "'"
+                                    : value is byte[] bytes ? "0x" + BitConverter.ToString(bytes).Replace("-", "")
+                                    : "'" + Convert.ToString(value, CultureInfo.InvariantCulture).Replace("'", "''") + "'";
                                 values.Add(formattedValue);
                             }
                             writer.WriteLine("INSERT INTO " + tableName + " VALUES (" + string.Join(", ", values) + ");");
@@ -365,10 +371,11 @@ namespace MDMS
             using (SqlConnection conn = new SqlConnection(connectionString))
             using (SqlCommand cmd = new SqlCommand(query, conn))
             {
-                // Add parameters dynamically
+                // Add parameters dynamically, as text like the ROUTE_NO column, so that no row's
+                // route has to convert to a number
                 for (int i = 0; i < routes.Count; i++)
                 {
-                    cmd.Parameters.AddWithValue($"@route{i}", routes[i]);
+                    cmd.Parameters.AddWithValue($"@route{i}", routes[i].ToString());
                 }
 
                 conn.Open();

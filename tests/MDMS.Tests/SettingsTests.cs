@@ -116,6 +116,14 @@ namespace MDMS.Tests
             Assert.Equal(12, table.DefaultView.Count);
             TestDb.ClickAndType(filter, "12");
             Assert.Equal(new[] { "12" }, table.DefaultView.Cast<DataRowView>().Select(r => r["UTIL_PK"].ToString()));
+
+            // Escape before the 200 ms delay ends: the pending filter is not applied afterwards
+            TestDb.Call(view, "txtFilter_KeyDown", filter, new KeyEventArgs(Keys.Escape));
+            filter.Focus();
+            filter.AppendText("11");
+            TestDb.Call(view, "txtFilter_KeyDown", filter, new KeyEventArgs(Keys.Escape));
+            for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
+            Assert.Equal(12, table.DefaultView.Count);
         }
 
         [Fact]
@@ -155,12 +163,22 @@ namespace MDMS.Tests
         {
             var qb = (FormQuickBooks)TestDb.Shown(new FormQuickBooks());
             CheckRoute(qb, "1");
+            // Cancel in the progress window: the run is not reported as a success
+            using (var timer = new Timer { Interval = 1 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.OfType<FormProgressUpdate>().FirstOrDefault()?.Controls.OfType<Button>().Single().PerformClick();
+                timer.Start();
+                Assert.Equal(new[] { ": Action cancelled by user" }, TestDb.AnswerMessageBoxes(() => TestDb.Call(qb, "btnInit_Click", null, EventArgs.Empty)));
+            }
             TestDb.AnswerMessageBoxes(() => TestDb.Call(qb, "btnInit_Click", null, EventArgs.Empty));
+            // A third account of the same name keeps the accounts merged before it
+            TestDb.Exec("INSERT INTO newCustomerImport (ACCT_NO, LAST, FIRST, MIDDLE) VALUES ('1008', 'SMITH', 'JOHN', 'ALAN');" +
+                        "INSERT INTO utilityImport (UTIL_PK, SERV_ID, ACCT_NO, UTILITY, RATE_CODE, SERV_STAT, METER_NO) VALUES (20, 'S1007', '1008', '1WATER', 'W1', 'ACTIVE', 'M1008')");
             CheckRoute(qb, "3");
             var messages = TestDb.AnswerMessageBoxes(() => TestDb.Call(qb, "btnInit_Click", null, EventArgs.Empty));
 
-            Assert.Contains(messages, m => m.Contains("Successfully created all 2 accounts"));
-            Assert.Equal(new[] { "SMITH JOHN A:1001:1001,1007", "SMITH JOHN A:1007:1001,1007", "JONES MARY:1002:1002", "MILLER ROBERT J:1005:1005" }, QbCustomers());
+            Assert.Contains(messages, m => m.Contains("Successfully created all 3 accounts"));
+            Assert.Equal(new[] { "SMITH JOHN A:1001:1001,1007,1008", "SMITH JOHN A:1007:1001,1007,1008", "SMITH JOHN A:1008:1001,1007,1008", "JONES MARY:1002:1002", "MILLER ROBERT J:1005:1005" }, QbCustomers());
             var missing = QuickBooksHelper.GetMissingCustomers(DatabaseHelper.QueryCustomersFromRoutes(new List<int> { 1, 2, 3 }));
             Assert.Equal(new[] { "1003", "1004" }, missing.Select(c => c.AcctNo));
         }

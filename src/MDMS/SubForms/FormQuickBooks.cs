@@ -97,12 +97,13 @@ namespace MDMS.SubForms
                 if (customersToAdd.Contains(cust) && !newCustomers.Contains(cust))
                 {
                     // A name that already exists gets no new customer. Instead, this account
-                    // number is appended to the memo of the first customer with that name. For
-                    // example, accounts 101 and 102 plus row 205 give the memo "101,102,205".
+                    // number is appended to the memo of the last customer recorded with that name,
+                    // which holds every account merged so far. For example, accounts 101 and 102
+                    // plus row 205 give the memo "101,102,205".
                     if (newCustomersNames.Contains(custName))
                     {
                         string newMemo = "";
-                        int idx = newCustomers.FindIndex(c => c.FullName == cust.FullName);
+                        int idx = newCustomers.FindLastIndex(c => c.FullName == cust.FullName);
                         foreach (var acct in newCustomers[idx].GetAllAccounts())
                         {
                             newMemo += $"{acct},";
@@ -117,6 +118,10 @@ namespace MDMS.SubForms
                         if (UpdateCustomerAccountNumber(custName, newMemo))
                         {
                             total++;
+                        }
+                        else
+                        {
+                            failedCustomers.Add($"{custName} - {acctNo}");
                         }
                         continue;
                     }
@@ -180,7 +185,8 @@ namespace MDMS.SubForms
                 MessageBox.Show($"Failed to create {failedCustomers.Count} accounts for:\n{notFoundSample}\n" +
                     $"Validate customers in settings", "Creation Failure", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            else
+            // A cancelled run has already said so and created only some of the accounts.
+            else if (!cancelTokenSource.IsCancellationRequested)
             {
                 MessageBox.Show($"Successfully created all {total} accounts!", "Success", MessageBoxButtons.OK);
             }

@@ -150,6 +150,8 @@ namespace MDMS.SubForms
                 filterTextBox.ShowPlaceholder(); // Force the placeholder to show
                 txtFilter.TextChanged += txtFilter_TextChanged;
 
+                // A filter still waiting out its delay would be applied over the reset.
+                filterCancelTokenSource?.Cancel();
                 ApplyFilter();
                 e.SuppressKeyPress = true; // Prevents ding sound
             }
@@ -178,6 +180,7 @@ namespace MDMS.SubForms
 
             // Draw the text
             e.Graphics.DrawString(rowNumber, font, brush, x, y);
+            brush.Dispose();
         }
 
         /// <summary>
