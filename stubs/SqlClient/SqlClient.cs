@@ -160,7 +160,7 @@ namespace System.Data.SqlClient
 
         public SqlDataReader ExecuteReader() => Connection.IsMaster
             ? throw new SqlException("Only BACKUP and RESTORE are run on master.")
-            : Run(cmd => new SqlDataReader(cmd.ExecuteReader()));
+            : Run(cmd => new SqlDataReader(cmd.ExecuteReader(), cmd));
 
         public object ExecuteScalar() => Connection.IsMaster
             ? throw new SqlException("Only BACKUP and RESTORE are run on master.")
@@ -214,8 +214,13 @@ namespace System.Data.SqlClient
     public sealed class SqlDataReader : IDisposable
     {
         private readonly SqliteDataReader inner;
+        private readonly SqliteCommand command;
 
-        internal SqlDataReader(SqliteDataReader inner) => this.inner = inner;
+        internal SqlDataReader(SqliteDataReader inner, SqliteCommand command)
+        {
+            this.inner = inner;
+            this.command = command;
+        }
 
         public int FieldCount => inner.FieldCount;
         public object this[int i] => GetValue(i);
@@ -231,7 +236,13 @@ namespace System.Data.SqlClient
             : Convert.ToString(GetValue(i));
         internal Type GetFieldType(int i) => inner.GetFieldType(i);
 
-        public void Dispose() => inner.Dispose();
+        // The command goes with the reader: its statements are then finalized here, while the
+        // connection is open, and not later on the finalizer thread.
+        public void Dispose()
+        {
+            inner.Dispose();
+            command.Dispose();
+        }
     }
 
     public sealed class SqlDataAdapter : IDisposable

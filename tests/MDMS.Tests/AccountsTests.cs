@@ -23,7 +23,7 @@ namespace MDMS.Tests
 
         public void Dispose()
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Dispose();
+            TestDb.CloseForms();
         }
 
         private string Text(string control) => TestDb.Get<Control>(form, control).Text;

@@ -25,7 +25,7 @@ namespace MDMS.Tests
 
         public void Dispose()
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Dispose();
+            TestDb.CloseForms();
         }
 
         private void Upload(params string[] lines)

@@ -18,7 +18,7 @@ namespace MDMS.Tests
 
         public void Dispose()
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Dispose();
+            TestDb.CloseForms();
         }
 
         private static decimal Bill(string acctNo, int usage, params string[] rates) =>

@@ -22,7 +22,7 @@ namespace MDMS.Tests
 
         public void Dispose()
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Dispose();
+            TestDb.CloseForms();
         }
 
         private Button SettingsButton(string name) => (Button)settings.Controls.Find(name, true).Single();

@@ -46,6 +46,17 @@ namespace MDMS.Tests
                 Exec(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample_data.sql")));
         }
 
+        /// <summary>
+        /// Disposes every open form, then runs the finalizers while nothing draws: Mono's
+        /// libgdiplus can free a font twice when font finalizers run beside drawing or at exit.
+        /// </summary>
+        public static void CloseForms()
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList()) open.Dispose();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
         public static void Exec(string sql)
         {
             using (var conn = new SqliteConnection($"Data Source={Path.Combine(Folder, "v2_MDMSDB.db")};Version=3;"))
