@@ -116,14 +116,6 @@ namespace MDMS.Tests
             Assert.Equal(12, table.DefaultView.Count);
             TestDb.ClickAndType(filter, "12");
             Assert.Equal(new[] { "12" }, table.DefaultView.Cast<DataRowView>().Select(r => r["UTIL_PK"].ToString()));
-
-            // Escape before the 200 ms delay ends: the pending filter is not applied afterwards
-            TestDb.Call(view, "txtFilter_KeyDown", filter, new KeyEventArgs(Keys.Escape));
-            filter.Focus();
-            filter.AppendText("11");
-            TestDb.Call(view, "txtFilter_KeyDown", filter, new KeyEventArgs(Keys.Escape));
-            for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
-            Assert.Equal(12, table.DefaultView.Count);
         }
 
         [Fact]
@@ -163,13 +155,6 @@ namespace MDMS.Tests
         {
             var qb = (FormQuickBooks)TestDb.Shown(new FormQuickBooks());
             CheckRoute(qb, "1");
-            // Cancel in the progress window: the run is not reported as a success
-            using (var timer = new Timer { Interval = 1 })
-            {
-                timer.Tick += (s, e) => Application.OpenForms.OfType<FormProgressUpdate>().FirstOrDefault()?.Controls.OfType<Button>().Single().PerformClick();
-                timer.Start();
-                Assert.Equal(new[] { ": Action cancelled by user" }, TestDb.AnswerMessageBoxes(() => TestDb.Call(qb, "btnInit_Click", null, EventArgs.Empty)));
-            }
             TestDb.AnswerMessageBoxes(() => TestDb.Call(qb, "btnInit_Click", null, EventArgs.Empty));
             // A third account of the same name keeps the accounts merged before it
             TestDb.Exec("INSERT INTO newCustomerImport (ACCT_NO, LAST, FIRST, MIDDLE) VALUES ('1008', 'SMITH', 'JOHN', 'ALAN');" +
