@@ -102,7 +102,7 @@ namespace MDMS.Tests
             box.Focus();
             box.AppendText("SMI");
             TestDb.Call(accounts, "TxtFilter_KeyDown", box, new KeyEventArgs(Keys.Escape));
-            for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
+            TestDb.WaitOutFilterDelay();
             Assert.Equal("Last...", box.Text);
             Assert.Equal(6, rows.RowCount);
         }

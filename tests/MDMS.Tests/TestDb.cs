@@ -189,6 +189,14 @@ namespace MDMS.Tests
             Focus(box);
             box.Focus();
             box.AppendText(text);
+            WaitOutFilterDelay();
+        }
+
+        /// <summary>
+        /// Handles events for 600 ms, longer than the filters' 200 ms delay.
+        /// </summary>
+        public static void WaitOutFilterDelay()
+        {
             for (DateTime until = DateTime.Now.AddMilliseconds(600); DateTime.Now < until;) Application.DoEvents();
         }
 
