@@ -89,7 +89,7 @@ namespace MDMS
                                             SELECT 1 FROM utilityImport U
                                             WHERE U.SERV_ID = S.SERV_ID AND U.ACCT_NO = @AcctNo);";
 
-            using (SqlConnection conn = new("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
+            using (SqlConnection conn = new(DatabaseHelper.connectionString))
             {
                 using (SqlCommand command = new(query, conn))
                 {

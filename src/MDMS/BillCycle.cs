@@ -80,7 +80,7 @@ namespace MDMS
         /// </summary>
         public static int PostUsageTable()
         {
-            SqlBulkCopy bulkCopy = new("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;");
+            SqlBulkCopy bulkCopy = new(DatabaseHelper.connectionString);
 
             foreach (string col in usageColNames)
             {
@@ -102,7 +102,7 @@ namespace MDMS
         /// </summary>
         public static int StoreUsageTable()
         {
-            SqlBulkCopy bulkCopy = new("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;");
+            SqlBulkCopy bulkCopy = new(DatabaseHelper.connectionString);
 
             foreach (string col in usageColNames)
             {
@@ -441,7 +441,7 @@ namespace MDMS
                                 FROM usageImport
                                 WHERE BILL_CYCLE IS NOT NULL";
 
-            using (SqlConnection conn = new("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
+            using (SqlConnection conn = new(DatabaseHelper.connectionString))
             {
                 using (SqlCommand command = new(query, conn))
                 {

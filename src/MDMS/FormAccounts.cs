@@ -151,7 +151,7 @@ namespace MDMS
                                 WHERE A.ACCT_NO = @acctNo";
             // Opens its own connection for this one lookup; the connection is closed when the
             // using block ends.
-            using (SqlConnection conn = new SqlConnection("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
+            using (SqlConnection conn = new SqlConnection(DatabaseHelper.connectionString))
             using (SqlCommand cmd = new SqlCommand(query, conn))
             {
                 cmd.Parameters.AddWithValue("@acctNo", acctNo);
@@ -335,7 +335,7 @@ namespace MDMS
             // The account is the one whose notes the box shows. A search may since have put
             // another account in the grid row that was current when the edit began.
             string acctNo = prevAccount.ID;
-            using (SqlConnection conn = new SqlConnection("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
+            using (SqlConnection conn = new SqlConnection(DatabaseHelper.connectionString))
             using (SqlCommand cmd = new SqlCommand("UPDATE newCustomerImport SET CUSTNOTE = @note WHERE ACCT_NO = @acctNo", conn))
             {
                 cmd.Parameters.AddWithValue("@note", rtbNotes.Text);

@@ -150,7 +150,7 @@ namespace MDMS
 
             string sqlQuery = "SELECT ACCT_NO, RATE_CODE FROM utilityImport WHERE SERV_STAT = 'ACTIVE'";
 
-            using (SqlConnection sqlConn = new SqlConnection("Server=(localdb)\\MSSQLLocalDB;Database=v2_MDMSDB;Trusted_Connection=True;"))
+            using (SqlConnection sqlConn = new SqlConnection(DatabaseHelper.connectionString))
             using (SqlCommand command = new SqlCommand(sqlQuery, sqlConn))
             {
                 sqlConn.Open();
