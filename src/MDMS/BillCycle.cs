@@ -278,7 +278,7 @@ namespace MDMS
                 while (success == false && attempts-- > 0)
                 {
                     var response = QuickBooksHelper.SendToQuickBooks(invoiceXml);
-                    success = QuickBooksHelper.ParseAndShowResponse(response, "InvoiceAddRs");
+                    success = QuickBooksHelper.IsResponseSuccessful(response, "InvoiceAddRs");
                     if (success == false)
                     {
                         Thread.Sleep(5);

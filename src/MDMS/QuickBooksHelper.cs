@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
-using static MDMS.QuickBooksHelper;
 
 namespace MDMS
 {
@@ -437,7 +436,7 @@ namespace MDMS
         /// Succeeds only when the named response node exists and its statusCode is "0". Malformed
         /// XML and any other exception give false.
         /// </summary>
-        public static bool ParseAndShowResponse(string xmlResponse, string responseNodeName)
+        public static bool IsResponseSuccessful(string xmlResponse, string responseNodeName)
         {
             if (string.IsNullOrEmpty(xmlResponse))
                 return false;
@@ -454,12 +453,7 @@ namespace MDMS
                     return false;
                 }
 
-                // statusMessage is read but does not affect the result.
-                string statusCode = responseNode.Attributes["statusCode"]?.Value ?? "";
-                string statusMessage = responseNode.Attributes["statusMessage"]?.Value;
-                bool isSuccess = statusCode == "0";
-
-                return isSuccess;
+                return responseNode.Attributes["statusCode"]?.Value == "0";
             }
             catch (Exception)
             {

@@ -30,7 +30,7 @@ namespace MDMS.Tests
         private static void AddCustomer(string acctNo)
         {
             string response = QuickBooksHelper.SendToQuickBooks(new Account(acctNo).ToQbXml());
-            Assert.True(QuickBooksHelper.ParseAndShowResponse(response, "CustomerAddRs"));
+            Assert.True(QuickBooksHelper.IsResponseSuccessful(response, "CustomerAddRs"));
         }
 
         private static XmlDocument Company()
@@ -78,7 +78,7 @@ namespace MDMS.Tests
         public void InvoicesNeedAKnownCustomer()
         {
             AddCustomer("1001");
-            Assert.False(QuickBooksHelper.ParseAndShowResponse(QuickBooksHelper.SendToQuickBooks(new Account("1007").ToQbXml()), "CustomerAddRs"));
+            Assert.False(QuickBooksHelper.IsResponseSuccessful(QuickBooksHelper.SendToQuickBooks(new Account("1007").ToQbXml()), "CustomerAddRs"));
 
             var lines = new List<(string, string, int, decimal)> { ("Water Usage", "Water Usage Charge", 1, 18.30m) };
             var address = new QuickBooksHelper.Address("SMITH JOHN", "12 LAKE ST", "CONNEAUT LAKE", "PA", "16316");
@@ -86,9 +86,9 @@ namespace MDMS.Tests
             var unknown = new QuickBooksHelper.Customer("MARY", "", "JONES", "1002", address);
             var service = new Service("S1001", "12", "LAKE ST");
 
-            Assert.True(QuickBooksHelper.ParseAndShowResponse(QuickBooksHelper.SendToQuickBooks(QuickBooksHelper.BuildInvoiceXml(known, lines, Day, Day, service)), "InvoiceAddRs"));
-            Assert.False(QuickBooksHelper.ParseAndShowResponse(QuickBooksHelper.SendToQuickBooks(QuickBooksHelper.BuildInvoiceXml(unknown, lines, Day, Day, service)), "InvoiceAddRs"));
-            Assert.False(QuickBooksHelper.ParseAndShowResponse("<QBXML", "InvoiceAddRs"));
+            Assert.True(QuickBooksHelper.IsResponseSuccessful(QuickBooksHelper.SendToQuickBooks(QuickBooksHelper.BuildInvoiceXml(known, lines, Day, Day, service)), "InvoiceAddRs"));
+            Assert.False(QuickBooksHelper.IsResponseSuccessful(QuickBooksHelper.SendToQuickBooks(QuickBooksHelper.BuildInvoiceXml(unknown, lines, Day, Day, service)), "InvoiceAddRs"));
+            Assert.False(QuickBooksHelper.IsResponseSuccessful("<QBXML", "InvoiceAddRs"));
 
             XmlNode invoice = Company().SelectSingleNode("/Company/Invoices/InvoiceRet");
             Assert.Equal("SMITH JOHN A", invoice.SelectSingleNode("CustomerRef/FullName").InnerText);

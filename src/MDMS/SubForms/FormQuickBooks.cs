@@ -139,7 +139,7 @@ namespace MDMS.SubForms
                         while (!isSuccessful && iter-- > 0)
                         {
                             string response = SendToQuickBooks(query);
-                            isSuccessful = (ParseAndShowResponse(response, "CustomerAddRs"));
+                            isSuccessful = IsResponseSuccessful(response, "CustomerAddRs");
                             if (!isSuccessful)
                             {
                                 Thread.Sleep(5);
