@@ -336,10 +336,9 @@ namespace MDMS
                 {
                     while (reader.Read())
                     {
-                        string rrentry = reader["ROUTE_NO"].ToString();
-                        int num;
-                        if (int.TryParse(rrentry, out num))
-                            results.Add(rrentry);   // Adds numeric route numbers only
+                        string routeNo = reader["ROUTE_NO"].ToString();
+                        if (int.TryParse(routeNo, out _))
+                            results.Add(routeNo);   // Adds numeric route numbers only
                     }
                         
                 }

@@ -1161,9 +1161,9 @@ namespace MDMS
         {
             // Nothing opens when no account is selected.
             if (GetSelectedAccount() == null || String.IsNullOrEmpty(GetSelectedAccount().ID)) return;
-            FormAcctHistory fah = new FormAcctHistory(GetSelectedAccount());
-            fah.Center(this);
-            fah.Show(this);
+            FormAcctHistory history = new FormAcctHistory(GetSelectedAccount());
+            history.Center(this);
+            history.Show(this);
         }
 
         /// <summary>

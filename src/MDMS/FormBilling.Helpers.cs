@@ -54,8 +54,8 @@ namespace MDMS
         /// Mark a row for errors, no readings, or an estimation check
         /// </summary>
         /// <param name="row">The row object</param>
-        /// <param name="noReading">Avoid incrementing error count if this is called for changed reading</param>
-        private void MarkRow(DataGridViewRow row, bool noReading = false)
+        /// <param name="changedReading">Avoid incrementing error count if this is called for changed reading</param>
+        private void MarkRow(DataGridViewRow row, bool changedReading = false)
         {
             var cells = row.Cells;
             // CalcUsage writes DIFF as a side effect, so the DIFF parse below reads the freshly
@@ -87,7 +87,7 @@ namespace MDMS
             {
                 row.DefaultCellStyle.BackColor = UIConstants.ColorError;
                 cells["FLAG"].Value = "ERROR";
-                if (!noReading)
+                if (!changedReading)
                 {
                     errorCount++;
                 }
@@ -253,18 +253,18 @@ namespace MDMS
             // Delete shared invalid accounts
             if (rowsToDelete.Count > 0)
             {
-                string missingAccountNums = "";
+                string missingAccountNames = "";
                 // At most 16 names are listed in the prompt, followed by "..." when there are
                 // more.
                 foreach (DataRow row in rowsToDelete.Take(16))
                 {
-                    missingAccountNums += row["ReverseFullName"]?.ToString() + "\n";
+                    missingAccountNames += row["ReverseFullName"]?.ToString() + "\n";
                 }
                 if (rowsToDelete.Count > 16)
                 {
-                    missingAccountNums += "...\n";
+                    missingAccountNames += "...\n";
                 }
-                if (MessageBox.Show(string.Format("Failed to find {0} rows for:\n{1}\nWould you like to add these missing accounts to the upload?", rowsToDelete.Count, missingAccountNums)
+                if (MessageBox.Show(string.Format("Failed to find {0} rows for:\n{1}\nWould you like to add these missing accounts to the upload?", rowsToDelete.Count, missingAccountNames)
                 , "Missing Rows", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.No)
                 {
                     for (int i = 0; i < rowsToDelete.Count; i++)
@@ -301,11 +301,11 @@ namespace MDMS
             {
                 for (int y = 0; y < 2; y++)
                 {
-                    var prev = new Panel();
-                    prev.Size = new Size(size, size);
-                    prev.BackColor = colors[colorIndex++];
-                    pnlLegend.Controls.Add(prev);
-                    prev.Location = new Point(x * size, y * size);
+                    var swatch = new Panel();
+                    swatch.Size = new Size(size, size);
+                    swatch.BackColor = colors[colorIndex++];
+                    pnlLegend.Controls.Add(swatch);
+                    swatch.Location = new Point(x * size, y * size);
                 }
             }
         }

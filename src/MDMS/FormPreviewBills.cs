@@ -90,13 +90,13 @@ namespace MDMS
         // Each selection change rewrites POST_DATE, TRAN_DATE and DUE_DATE on every row of
         // BillCycle.BillsTable, not only on the selected account's rows. Until a row has been
         // selected, BillsTable keeps whatever dates it had before.
-        foreach ( DataRow row2 in BillCycle.BillsTable.Rows )
+        foreach ( DataRow transRow in BillCycle.BillsTable.Rows )
         {
           // dates must hold at least three entries: [0] transaction date, [1] post date, [2] due
           // date, as FormCalcBills and Invoice order them. A shorter array throws here.
-          row2[ "POST_DATE" ] = this.dates[ 1 ];
-          row2[ "TRAN_DATE" ] = this.dates[ 0 ];
-          row2[ "DUE_DATE" ] = this.dates[ 2 ];
+          transRow[ "POST_DATE" ] = this.dates[ 1 ];
+          transRow[ "TRAN_DATE" ] = this.dates[ 0 ];
+          transRow[ "DUE_DATE" ] = this.dates[ 2 ];
         }
 
         foreach ( DataRow tr in BillCycle.TransDict[ accNo ] )
@@ -174,7 +174,7 @@ namespace MDMS
 
       // Every customer QuickBooks could not find is recorded, whether the user was warned or not.
       // An empty list means all were found.
-      BillCycle.MissingInvoices = missingCustomers.Select( c => c.FullName ).ToList<string>();
+      BillCycle.MissingInvoices = missingCustomers.Select( c => c.FullName ).ToList();
 
       // Save BillCycle Usage To DB
       BillCycle.PostUsageTable();

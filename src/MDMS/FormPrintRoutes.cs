@@ -50,7 +50,7 @@ namespace MDMS
             pnlServiceBoxes.Controls.Clear();
 
             // Every box is created checked and disabled, so all services are always selected.
-            CheckBox theOne = new CheckBox()
+            CheckBox serviceBox = new CheckBox()
             {
                 Name = "cbServiceAll",
                 Text = "Select All",
@@ -60,8 +60,8 @@ namespace MDMS
                 Checked = true,
                 Enabled = false
             };
-            theOne.CheckedChanged += CbService_CheckedChanged;
-            pnlServiceBoxes.Controls.Add(theOne);
+            serviceBox.CheckedChanged += CbService_CheckedChanged;
+            pnlServiceBoxes.Controls.Add(serviceBox);
 
             int spot = height;
             foreach (var service in services)
@@ -78,7 +78,7 @@ namespace MDMS
                         continue;
                 }
 
-                theOne = new CheckBox()
+                serviceBox = new CheckBox()
                 {
                     Name = "cb" + serviceName,
                     Text = serviceName,
@@ -89,10 +89,10 @@ namespace MDMS
                     Enabled = false
                 };
                 spot += height;
-                theOne.CheckedChanged += CbService_CheckedChanged;
+                serviceBox.CheckedChanged += CbService_CheckedChanged;
 
-                serviceBoxes.Add(theOne);
-                pnlServiceBoxes.Controls.Add(theOne);
+                serviceBoxes.Add(serviceBox);
+                pnlServiceBoxes.Controls.Add(serviceBox);
             }
         }
 

@@ -80,7 +80,7 @@ namespace MDMS.SubForms
             List<string> failedCustomers = new List<string>();
 
             int total = 0;
-            int indexer = 0;
+            int progressIndex = 0;
             foreach (DataRow row in DatabaseHelper.QueryAccountsInfo().Rows)
             {
                 if (cancelTokenSource.IsCancellationRequested)
@@ -114,7 +114,7 @@ namespace MDMS.SubForms
                         newCustomers.Add(cust);
                         newCustomersNames.Add(custName);
                         progressForm.Status = $"Creating account for {custName} - {acctNo}";
-                        progressForm.CurrentIndex = indexer;
+                        progressForm.CurrentIndex = progressIndex;
                         if (UpdateCustomerAccountNumber(custName, newMemo))
                         {
                             total++;
@@ -128,15 +128,15 @@ namespace MDMS.SubForms
                     else
                     {
                         progressForm.Status = $"Creating account for {custName} - {acctNo}";
-                        progressForm.CurrentIndex = indexer;
+                        progressForm.CurrentIndex = progressIndex;
                         var newAcct = new Account(row);
                         string query = newAcct.ToQbXml();
 
                         // Up to 3 attempts, with a 5 ms pause after each failure. A customer is
                         // reported as failed only after all 3 attempts fail.
-                        int iter = 3;
+                        int attempts = 3;
                         bool isSuccessful = false;
-                        while (!isSuccessful && iter-- > 0)
+                        while (!isSuccessful && attempts-- > 0)
                         {
                             string response = SendToQuickBooks(query);
                             isSuccessful = IsResponseSuccessful(response, "CustomerAddRs");
@@ -161,7 +161,7 @@ namespace MDMS.SubForms
                         }
                         // Counts every attempted creation, whether it succeeded or failed.
                         total++;
-                        indexer++;
+                        progressIndex++;
                     }
                 }
             }
