@@ -1,4 +1,3 @@
-using MDMS;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,5 +1,3 @@
-using MDMS;
-using MDMS.Properties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -89,7 +87,7 @@ public class RouteSelectionPanel : Panel
     {
         List<int> routes = [];
 
-        foreach (System.Windows.Forms.CheckBox cb in pnlRouteBoxes.Controls)
+        foreach (CheckBox cb in pnlRouteBoxes.Controls)
         {
             // "Select All" and any route whose text is not an integer are skipped, so the result
             // holds numeric routes only.

@@ -30,7 +30,7 @@ namespace MDMS
             // Convert any string values to uppercase to match how the SQL Server would be storing values uploaded
             columnValues = columnValues.ToDictionary(
                 kvp => kvp.Key,
-                kvp => kvp.Value is string ? ((string)kvp.Value).ToUpper() : kvp.Value
+                kvp => kvp.Value is string text ? text.ToUpper() : kvp.Value
             );
 
             // Build dynamic part of SQL query (e.g. "col1 = @col1")
@@ -198,8 +198,8 @@ namespace MDMS
                 // Prepare each parameter for mapping to a column
                 for (int i = 0; i < values.Count; i++)
                 {
-                    if (values[i] is string)
-                        values[i] = ((string)values[i]).Replace("'", "").Replace("\"", "").Trim().ToUpper();
+                    if (values[i] is string text)
+                        values[i] = text.Replace("'", "").Replace("\"", "").Trim().ToUpper();
                     cmd.Parameters.AddWithValue($"@param{i}", values[i] ?? DBNull.Value);
                 }
 
@@ -389,7 +389,7 @@ namespace MDMS
                             reader["MIDDLE"].ToString(),
                             reader["LAST"].ToString(),
                             reader["ACCT_NO"].ToString(),
-                            (QuickBooksHelper.Address)null    // Not needed for export to QuickBooks
+                            null    // Not needed for export to QuickBooks
                         ));
                     }
 

@@ -1034,15 +1034,9 @@ namespace MDMS
         {
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll)
             {
-                // Get the current scroll offset of the DataGridView
-                int dataGridViewScrollOffset = dgvAccounts.HorizontalScrollingOffset;
-
-                // Update the scroll position of the matching panel
-                int newPanelScroll = dataGridViewScrollOffset;
-
-                // Ensure the new scroll position is within the valid range
-                newPanelScroll = Math.Max(pnlFilters.HorizontalScroll.Minimum,
-                                          Math.Min(newPanelScroll, pnlFilters.HorizontalScroll.Maximum));
+                // The panel follows the grid's scroll offset, kept within the panel's valid range
+                int newPanelScroll = Math.Max(pnlFilters.HorizontalScroll.Minimum,
+                                          Math.Min(dgvAccounts.HorizontalScrollingOffset, pnlFilters.HorizontalScroll.Maximum));
 
                 // Set the panel's horizontal scroll position
                 pnlFilters.HorizontalScroll.Value = newPanelScroll;

@@ -332,7 +332,7 @@ namespace MDMS
             var row = dgvVerify.Rows[e.RowIndex];
             // The ERROR state is recorded before recalculation. The count is decremented only when
             // an ERROR row stops being one.
-            bool repair = row.Cells["FLAG"].Value.ToString() == "ERROR" ? true : false;
+            bool repair = row.Cells["FLAG"].Value.ToString() == "ERROR";
 
             if (e.ColumnIndex == dgvVerify.Columns["READING"].Index)
             {
@@ -395,7 +395,6 @@ namespace MDMS
             {
                 var hit = dgvVerify.HitTest(e.X, e.Y);
 
-                int rowIndex = hit.RowIndex;
                 int colIndex = hit.ColumnIndex;
                 // A right click outside the cells gives index -1, which disables the context menu.
                 selectedRowIndex = hit.RowIndex;

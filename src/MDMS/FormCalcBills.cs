@@ -73,15 +73,14 @@ namespace MDMS
 
         private DataTable CalculateBills(DateTime[] dates)
         {
-            // This is the caller's table, not a copy, so the CHARGE column and the row deletions
-            // below also change the DataTable that was passed into the constructor.
-            var newRawData = editData;
+            // editData is the caller's table, not a copy, so the CHARGE column and the row
+            // deletions below also change the DataTable that was passed into the constructor.
             // Columns.Add throws if CHARGE already exists, so this runs only once per table.
-            newRawData.Columns.Add("CHARGE", typeof(float));
+            editData.Columns.Add("CHARGE", typeof(float));
 
             var allRateCodes = QueryAllRateCodes();
 
-            foreach (DataRow row in newRawData.Rows)
+            foreach (DataRow row in editData.Rows)
             {
                 string accountNo = row["ACCT_NO"].ToString();
 
@@ -125,18 +124,18 @@ namespace MDMS
             {
                 // Delete only marks the rows while their RowState is unchanged, so Rows.Count and
                 // the indexes stay stable during the loop until AcceptChanges removes them.
-                for (int counter = 0; counter < newRawData.Rows.Count; counter++)
+                for (int counter = 0; counter < editData.Rows.Count; counter++)
                 {
-                    if (duplicates.Contains(newRawData.Rows[counter]["ACCT_NO"].ToString()))
+                    if (duplicates.Contains(editData.Rows[counter]["ACCT_NO"].ToString()))
                     {
-                        newRawData.Rows[counter].Delete();
+                        editData.Rows[counter].Delete();
                     }
                 }
-                newRawData.AcceptChanges();
+                editData.AcceptChanges();
             }
 
             BillCycle.StoreUsageTable();
-            return newRawData;
+            return editData;
         }
 
 

@@ -261,7 +261,6 @@ namespace MDMS.SubForms
             {
                 var hitTestInfo = dgvTable.HitTest(e.X, e.Y);
 
-                int rowIndex = hitTestInfo.RowIndex; // Row index
                 int columnIndex = hitTestInfo.ColumnIndex; // Column index
 
                 selectedRowIndex = hitTestInfo.RowIndex;
