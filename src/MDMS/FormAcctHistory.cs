@@ -32,7 +32,7 @@ namespace MDMS
             // display the utilities, rate code and meter numbers, and status
             DisplayServiceInfo();
 
-            // adjust the histroy columns
+            // adjust the history columns
             FormatHistory();
         }
 

@@ -119,8 +119,7 @@ namespace MDMS
 
         private void btnPrintPreview_Click(object sender, EventArgs e)
         {
-            // ErrorIfEmpty returns true when no route is chosen, presumably after showing its own
-            // message.
+            // ErrorIfEmpty returns true when no route is chosen, after showing its own message.
             if (pnlRouteBoxes.ErrorIfEmpty())
                 return;
             else if (IsServiceEmpty())

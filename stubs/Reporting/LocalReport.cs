@@ -4,6 +4,7 @@
 // shows. It writes a plain PDF (Courier, US Letter) with the header on every page and one line
 // per data row.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Globalization;
@@ -69,7 +70,7 @@ namespace Microsoft.Reporting.WinForms
                 if (!m.Success) return expr.StartsWith("=") ? "" : expr;
                 object value = row[fields[m.Groups[1].Value]];
                 return value is DateTime date ? date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
-            }).ToList(), widths)).ToList() : new System.Collections.Generic.List<string>();
+            }).ToList(), widths)).ToList() : new List<string>();
 
             return WritePdf(FormatLine(rows[0], widths), lines);
         }
@@ -81,7 +82,7 @@ namespace Microsoft.Reporting.WinForms
             return m.Groups[2].Value switch { "in" => value * 72, "cm" => value * 72 / 2.54, "mm" => value * 72 / 25.4, _ => value };
         }
 
-        private static string FormatLine(System.Collections.Generic.List<string> cells, System.Collections.Generic.List<int> widths) =>
+        private static string FormatLine(List<string> cells, List<int> widths) =>
             string.Concat(cells.Select((text, i) =>
             {
                 int width = i < widths.Count ? widths[i] : 12;
@@ -91,13 +92,13 @@ namespace Microsoft.Reporting.WinForms
                 return (text.Length >= width ? text.Substring(0, width - 1) : text).PadRight(width);
             })).TrimEnd();
 
-        private static byte[] WritePdf(string header, System.Collections.Generic.List<string> lines)
+        private static byte[] WritePdf(string header, List<string> lines)
         {
             int perPage = (PageHeight - 2 * Margin) / Leading - 2;
             var pages = Enumerable.Range(0, Math.Max(1, (lines.Count + perPage - 1) / perPage))
                 .Select(p => lines.Skip(p * perPage).Take(perPage).ToList()).ToList();
 
-            var objects = new System.Collections.Generic.List<string>
+            var objects = new List<string>
             {
                 "<< /Type /Catalog /Pages 2 0 R >>",
                 "<< /Type /Pages /Kids [" + string.Join(" ", pages.Select((_, i) => $"{4 + 2 * i} 0 R")) + $"] /Count {pages.Count} >>",
@@ -114,7 +115,7 @@ namespace Microsoft.Reporting.WinForms
             }
 
             var pdf = new StringBuilder("%PDF-1.4\n");
-            var offsets = new System.Collections.Generic.List<int>();
+            var offsets = new List<int>();
             for (int i = 0; i < objects.Count; i++)
             {
                 offsets.Add(pdf.Length);
