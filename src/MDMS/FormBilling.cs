@@ -76,15 +76,15 @@ namespace MDMS
 
             // ShowDialog blocks here, so any estimation call that follows this method runs only
             // after the selection dialog has closed.
-            var editsDialog = new FormEstimationSelection(calcAll)
+            var estimateDialog = new FormEstimationSelection(calcAll)
             {
                 Owner = this,
             };
-            editsDialog.Center(this);
+            estimateDialog.Center(this);
             // Mono's ShowDialog makes the active top-level window the Owner; set it back
-            editsDialog.Load += (s, e) => editsDialog.Owner = this;
-            editsDialog.ShowDialog();
-            editsDialog.Dispose();
+            estimateDialog.Load += (s, e) => estimateDialog.Owner = this;
+            estimateDialog.ShowDialog();
+            estimateDialog.Dispose();
         }
 
         /// <summary>
