@@ -36,7 +36,7 @@ namespace MDMS
         };
 
         /// <summary>
-        /// Order must match AddUsageRows and InitUsageTable; the last three entries are typed as
+        /// Order must match AddUsageRow and InitUsageTable; the last three entries are typed as
         /// DateTime.
         /// </summary>
         private static readonly List<string> usageColNames = new List<string>()
@@ -344,7 +344,7 @@ namespace MDMS
             return BillsTable.Rows.Add(servId, acctNo, utility, tranCode, routeNo, rateCode, desc, payType, howPaid, tranDate, postDate, dueDate, amount);
         }
 
-        public static DataRow AddUsageRows(string utility, string servId, string acctNo, string rateCode, string actUsage, string billUsage,
+        public static DataRow AddUsageRow(string utility, string servId, string acctNo, string rateCode, string actUsage, string billUsage,
             string meterNo, string masterMet, string priorRead, string curRead, int billCycle, DateTime tranDate, DateTime priorDate, DateTime curDate)
         {
             return UsageTable.Rows.Add(utility, servId, acctNo, rateCode, actUsage, billUsage, meterNo, masterMet, priorRead, curRead, billCycle, tranDate, priorDate, curDate);

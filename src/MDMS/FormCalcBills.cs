@@ -102,7 +102,7 @@ namespace MDMS
                 _ = DateTime.TryParse(row["CUR_DATE"].ToString(), out DateTime curDate);
                 _ = DateTime.TryParse(row["DATE"].ToString(), out DateTime oldDate);
 
-                BillCycle.AddUsageRows(
+                BillCycle.AddUsageRow(
                     row["UTILITY"].ToString(), row["SERV_ID"].ToString(),
                     accountNo, row["RATE_CODE"].ToString(),
                     usage.ToString(), usage.ToString(),

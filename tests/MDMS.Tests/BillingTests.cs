@@ -279,8 +279,8 @@ namespace MDMS.Tests
         {
             TestDb.Exec("INSERT INTO pendingUsage (ACCT_NO, BILL_CYCLE) VALUES ('1001', 37), ('1002', 36)");
             var date = DateTime.Now;
-            BillCycle.AddUsageRows("1WATER", "S1001", "1001", "W1", "1", "1", "M1001", "", "0", "1", 37, date, date, date);
-            BillCycle.AddUsageRows("1WATER", "S1002", "1002", "W1", "1", "1", "M1002", "", "0", "1", 37, date, date, date);
+            BillCycle.AddUsageRow("1WATER", "S1001", "1001", "W1", "1", "1", "M1001", "", "0", "1", 37, date, date, date);
+            BillCycle.AddUsageRow("1WATER", "S1002", "1002", "W1", "1", "1", "M1002", "", "0", "1", 37, date, date, date);
 
             Assert.Equal(new[] { "1001" }, (HashSet<string>)TestDb.Call(typeof(BillCycle), "GetDuplicates"));
             var messages = TestDb.AnswerMessageBoxes(() => BillCycle.CheckForDuplicates());

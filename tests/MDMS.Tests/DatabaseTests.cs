@@ -60,8 +60,8 @@ namespace MDMS.Tests
         public void BulkCopyInsertsTheStagedUsageRows()
         {
             var date = new DateTime(2026, 12, 1);
-            BillCycle.AddUsageRows("1WATER", "S1004", "1004", "W1", "1200", "1200", "M1004", "", "50000", "51200", 37, date, date.AddMonths(-1), date);
-            BillCycle.AddUsageRows("1WATER", "S1001", "1001", "W1", "0", "0", "M1001", "", "50000", "50000", 37, date, date.AddMonths(-1), date);
+            BillCycle.AddUsageRow("1WATER", "S1004", "1004", "W1", "1200", "1200", "M1004", "", "50000", "51200", 37, date, date.AddMonths(-1), date);
+            BillCycle.AddUsageRow("1WATER", "S1001", "1001", "W1", "0", "0", "M1001", "", "50000", "50000", 37, date, date.AddMonths(-1), date);
 
             Assert.Equal(2, BillCycle.StoreUsageTable());
             DataTable staged = DatabaseHelper.QueryData("SELECT * FROM pendingUsage ORDER BY ACCT_NO");
